@@ -1,0 +1,8 @@
+using Xamarin.Forms.Xaml;
+
+namespace XamarinApp.Pages.Jornada {
+    
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NewServicesPageProveedor : Xamarin.Forms.ContentPage {
+    }
+}

@@ -1,0 +1,142 @@
+/*
+ * Builds, in code, the list cell for one pickup stop: a card with a small status-colour square
+ * beside an expander whose header shows the client, the agency, passenger counts and optional
+ * extras. Every colour, text and visibility value is bound by property-path string to the cell's
+ * binding context, so one template serves every stop in the list. LoadDataTemplate assembles the
+ * view tree from the innermost pieces outward. CreateLabel and CreateCountLabel make the gray
+ * bound labels, and AddExtra appends an icon-and-count pair that shows or hides with a flag
+ * property.
+ */
+using Xamarin.CommunityToolkit.UI.Views;
+using Xamarin.Forms;
+
+namespace XamarinApp.Pages.Jornada
+{
+    public partial class NewStoppagePageProveedor : global::Xamarin.Forms.ContentPage
+    {
+        private sealed partial class StopCellTemplate
+        {
+            /// <summary>
+            /// Each call creates a fresh ViewCell and view tree, so no views are shared between
+            /// rows.
+            /// </summary>
+            internal object LoadDataTemplate()
+            {
+                var statusBox = new BoxView
+                {
+                    HeightRequest = 15.0,
+                    WidthRequest = 15.0
+                };
+                // Only the colour comes from the stop; the square stays fixed at 15 by 15.
+                statusBox.SetBinding(VisualElement.BackgroundColorProperty, "ColorEstado");
+
+                var clientInfo = new StackLayout { Orientation = StackOrientation.Vertical };
+                clientInfo.Children.Add(CreateLabel("NombreCliente", 25.0));
+                clientInfo.Children.Add(CreateLabel("ClienteAgencia", 15.0));
+
+                // The name and agency block sits left of the counts, and the 20-unit left margin
+                // on the adult icon keeps them apart.
+                var passengers = new StackLayout { Orientation = StackOrientation.Horizontal };
+                passengers.Children.Add(clientInfo);
+                passengers.Children.Add(new Image
+                {
+                    Source = "adultos.png",
+                    HeightRequest = 20.0,
+                    Margin = new Thickness(20.0, 0.0, 0.0, 0.0)
+                });
+                passengers.Children.Add(CreateCountLabel("PaxAdultos"));
+                passengers.Children.Add(new Image { Source = "ninos.png", HeightRequest = 20.0 });
+                passengers.Children.Add(CreateCountLabel("PaxNinos"));
+                passengers.Children.Add(new Image { Source = "bebe.png", HeightRequest = 20.0 });
+                passengers.Children.Add(CreateCountLabel("PaxBebes"));
+
+                // Each AddExtra call adds two children, so this row ends up with six
+                // icon-and-count pairs.
+                var extras = new StackLayout { Orientation = StackOrientation.Horizontal };
+                AddExtra(extras, "golf.png", "Golf", "GolfMostrar");
+                AddExtra(extras, "bici.png", "Bicicletas", "BicicletasMostrar");
+                AddExtra(extras, "silla_ruedas.png", "SillaRuedas", "SillaRuedasMostrar");
+                AddExtra(extras, "silla_bebe.png", "SillaBebes", "SillaBebesMostrar");
+                AddExtra(extras, "silla_ninos.png", "SillaNinos", "SillaNinosMostrar");
+                AddExtra(extras, "elevador.png", "Elevador", "ElevadorMostrar");
+
+                // Stacks the passenger row above the extras row to form the expander's header.
+                var header = new StackLayout { Orientation = StackOrientation.Vertical };
+                header.Children.Add(passengers);
+                header.Children.Add(extras);
+
+                var expander = new Expander
+                {
+                    Margin = new Thickness(10.0, 0.0, 10.0, 0.0),
+                    HorizontalOptions = LayoutOptions.FillAndExpand,
+                    BackgroundColor = Color.White,
+                    Header = header
+                };
+
+                // The status square stays at the left edge, and the expander fills the remaining
+                // width through FillAndExpand.
+                var row = new StackLayout
+                {
+                    Orientation = StackOrientation.Horizontal,
+                    BackgroundColor = Color.White,
+                    Padding = new Thickness(0)
+                };
+                row.Children.Add(statusBox);
+                row.Children.Add(expander);
+
+                // The 10-unit top margin spaces consecutive cards, and zero padding lets the row
+                // reach the frame's edges.
+                var frame = new Frame
+                {
+                    Margin = new Thickness(0.0, 10.0, 0.0, 0.0),
+                    Padding = new Thickness(0),
+                    Content = row
+                };
+
+                return new ViewCell { View = frame };
+            }
+
+            private static Label CreateLabel(string textPath, double fontSize)
+            {
+                var label = new Label
+                {
+                    FontSize = fontSize,
+                    TextColor = Color.Gray
+                };
+                label.SetBinding(Label.TextProperty, textPath);
+                return label;
+            }
+
+            /// <summary>
+            /// Count labels use size 20 and CenterAndExpand so the numbers line up vertically with
+            /// the 20-high icons beside them.
+            /// </summary>
+            private static Label CreateCountLabel(string textPath)
+            {
+                var label = CreateLabel(textPath, 20.0);
+                label.VerticalOptions = LayoutOptions.CenterAndExpand;
+                return label;
+            }
+
+            /// <summary>
+            /// Binds the icon and its count to the same visibility path so the pair appears or
+            /// disappears together, for example Golf shown only while GolfMostrar is true.
+            /// </summary>
+            private static void AddExtra(StackLayout layout, string imageSource, string textPath, string visiblePath)
+            {
+                var image = new Image
+                {
+                    Source = imageSource,
+                    HeightRequest = 20.0,
+                    Margin = new Thickness(20.0, 0.0, 0.0, 0.0)
+                };
+                image.SetBinding(VisualElement.IsVisibleProperty, visiblePath);
+                layout.Children.Add(image);
+
+                var label = CreateCountLabel(textPath);
+                label.SetBinding(VisualElement.IsVisibleProperty, visiblePath);
+                layout.Children.Add(label);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using DevExpress.XamarinForms.CollectionView;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace XamarinApp.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ServicesPage : ContentPage
+    {
+    }
+}
