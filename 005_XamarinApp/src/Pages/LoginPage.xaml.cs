@@ -13,7 +13,6 @@ using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XamarinApp.Pages.PopUps;
-using XamarinApp.Repositories;
 using XamarinApp.Services;
 using XamarinApp.ViewModels;
 using Xamarin.Forms.PlatformConfiguration;

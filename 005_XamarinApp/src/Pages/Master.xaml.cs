@@ -17,7 +17,6 @@ using Xamarin.Forms.Xaml;
 using XamarinApp.Pages.Jornada;
 using XamarinApp.Pages.PopUps;
 using XamarinApp.Services;
-using Erp.Xam.Database;
 using Xamarin.CommunityToolkit.Extensions;
 using Matcha.BackgroundService;
 

@@ -4,7 +4,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XamarinApp.Models;
 using XamarinApp.Services;
-using XamarinApp.Data;
 using Xamarin.Essentials;
 using System.IO;
 using System.Linq;
@@ -19,7 +18,6 @@ using XamarinApp.Models.Requests;
 using Matcha.BackgroundService;
 using System.Security;
 using System.Diagnostics.CodeAnalysis;
-using XamarinApp.Services.CustomExceptions;
 
 namespace XamarinApp.Pages {
     [XamlCompilation(XamlCompilationOptions.Compile)]

@@ -7,7 +7,6 @@
  * button: capture a photo, or save and leave. The cargando flag is set while OnAppearing checks
  * connectivity, and the button handlers do nothing while it is set.
  */
-using XamarinApp.DataAccessSqlite;
 using XamarinApp.Models;
 using XamarinApp.Models.Logs;
 using XamarinApp.Services;

@@ -12,7 +12,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
 using XamarinApp.Managers;
-using XamarinApp.Platform;
 
 namespace XamarinApp.Pages
 {

@@ -15,7 +15,6 @@ using Refit;
 using System.Net.Http.Headers;
 using XamarinApp.Services.Interfaces;
 
-using XamarinApp.Helpers;
 
 namespace XamarinApp.Services
 {

@@ -9,7 +9,6 @@
 using System;
 
 using Xamarin.Forms;
-using XamarinApp.Resources;
 using XamarinApp.Models;
 
 using Plugin.Connectivity;

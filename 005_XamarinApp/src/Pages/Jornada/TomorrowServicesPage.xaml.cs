@@ -10,7 +10,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using XamarinApp.LocalDB;
 using XamarinApp.Models;
-using XamarinApp.Pages.Login;
 using XamarinApp.Services;
 
 namespace XamarinApp.Pages.Jornada

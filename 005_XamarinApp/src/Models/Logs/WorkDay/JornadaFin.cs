@@ -7,7 +7,6 @@
  */
 using System;
 using SQLite;
-using XamarinApp.Client.Dto.Models.EnumTypes;
 
 namespace XamarinApp.Models.Logs.WorkDay
 {

@@ -5,7 +5,6 @@
  */
 using System;
 using SQLite;
-using XamarinApp.Client.Dto.Models.EnumTypes;
 
 namespace XamarinApp.Models.Logs.WorkDay
 {
