@@ -27,6 +27,11 @@ namespace Matcha.BackgroundService
             lock (Instance) Instance.factories.Add(factory);
         }
 
+        public static void Add<T>(Func<T> factory) where T : IPeriodicTask
+        {
+            Add(() => (IPeriodicTask)factory());
+        }
+
         public static void StartBackgroundService()
         {
             lock (Instance)

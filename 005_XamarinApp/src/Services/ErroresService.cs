@@ -13,7 +13,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using System;
 using Xamarin.Essentials;
-using XamarinApp.Views;
 
 namespace XamarinApp.Services
 {

@@ -17,7 +17,6 @@ using System.Net.Http;
 using System.Net.Security;
 using System.Threading.Tasks;
 using Refit;
-using XamarinApp.Views;
 using XamarinApp.Models;
 using XamarinApp.Models.Logs.WorkDay;
 

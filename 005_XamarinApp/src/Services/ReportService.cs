@@ -11,7 +11,6 @@ using System.Net.Security;
 using System.Threading.Tasks;
 using Refit;
 using XamarinApp.Services.Interfaces;
-using XamarinApp.Views;
 
 namespace XamarinApp.Services
 {
