@@ -28,7 +28,6 @@ namespace DevExpress.XamarinForms.CollectionView
         public static void Init() => IsInitialized = true;
     }
 
-    public enum SelectionMode { None, Single, Multiple }
     public enum DataSortOrder { None, Ascending, Descending }
     public enum GroupInterval { Value, Date, DisplayText, Alphabetical }
 
@@ -43,6 +42,13 @@ namespace DevExpress.XamarinForms.CollectionView
         public CollectionViewGestureEventArgs(int itemHandle, object item) { ItemHandle = itemHandle; Item = item; }
         public int ItemHandle { get; }
         public object Item { get; }
+    }
+
+    public class DropItemEventArgs : EventArgs
+    {
+        public DropItemEventArgs(object dragItem, object dropItem) { DragItem = dragItem; DropItem = dropItem; }
+        public object DragItem { get; }
+        public object DropItem { get; }
     }
 
     public class CollectionViewSelectionChangedEventArgs : EventArgs { }
@@ -64,9 +70,12 @@ namespace DevExpress.XamarinForms.CollectionView
         public GroupDescription GroupDescription { get; set; }
         public SelectionMode SelectionMode { get; set; }
         public object SelectedItem { get; set; }
+        public bool AllowDragDropItems { get; set; }
+        public bool IsScrollBarVisible { get; set; }
 
         public event EventHandler PullToRefresh;
         public event CollectionViewGestureEventHandler Tap;
+        public event EventHandler<DropItemEventArgs> DropItem;
 
         public void RaisePullToRefresh() => PullToRefresh?.Invoke(this, EventArgs.Empty);
 
@@ -74,6 +83,18 @@ namespace DevExpress.XamarinForms.CollectionView
         {
             var item = (ItemsSource as IList)?[index];
             Tap?.Invoke(this, new CollectionViewGestureEventArgs(index, item));
+        }
+
+        public int FindItemHandle(object item) => (ItemsSource as IList)?.IndexOf(item) ?? -1;
+        public int ItemCount => (ItemsSource as IList)?.Count ?? 0;
+
+        // Nothing is drawn here, so there is nothing to scroll.
+        public void ScrollTo(int itemHandle) { }
+
+        public void RaiseDropItem(int dragIndex, int dropIndex)
+        {
+            var items = ItemsSource as IList;
+            DropItem?.Invoke(this, new DropItemEventArgs(items?[dragIndex], items?[dropIndex]));
         }
     }
 

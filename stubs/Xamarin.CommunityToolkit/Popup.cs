@@ -83,5 +83,14 @@ namespace Xamarin.CommunityToolkit.Extensions
             popup.IsOpen = true;
             return popup.Result;
         }
+
+        public static Task<object> ShowPopupAsync(this Page page, Popup popup) =>
+            page.Navigation.ShowPopupAsync(popup);
+
+        public static async Task<T> ShowPopupAsync<T>(this INavigation navigation, Popup popup) =>
+            (T)await navigation.ShowPopupAsync(popup);
+
+        public static Task<T> ShowPopupAsync<T>(this Page page, Popup popup) =>
+            page.Navigation.ShowPopupAsync<T>(popup);
     }
 }

@@ -41,6 +41,7 @@ namespace XamarinApp.Models
         public  string Zona { get; set; }
         public  int Orden { get; set; }
         public  bool IsRegistrado { get; set; }
+        public  int HecheckinForm { get; set; }
         /// <summary>
         /// Each equipment count is paired with a separate bool, and nothing in this class derives
         /// the bool from the count.

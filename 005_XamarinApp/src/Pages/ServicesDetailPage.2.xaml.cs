@@ -24,7 +24,6 @@ using XamarinApp.Pages.Jornada;
 using Xamarin.CommunityToolkit.UI.Views;
 using XamarinApp.Models.Logs;
 using System.Timers;
-using Xamarin.CommunityToolkit.UI.Views.Options;
 
 namespace XamarinApp.Pages
 {

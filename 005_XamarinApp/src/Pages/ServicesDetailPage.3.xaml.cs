@@ -1,6 +1,3 @@
-// Para plugins que gerencia notificações
-using Plugin.LocalNotification;
-
 using DevExpress.XamarinForms;
 using DevExpress.XamarinForms.CollectionView;
 
@@ -11,16 +8,16 @@ using XamarinApp.ViewModels;
 using XamarinApp.Models;
 
 using Xamarin.Essentials;
-using XamarinApp.Data;
 using Matcha.BackgroundService;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
+using XamarinApp.Models.Requests;
+using XamarinApp.Pages.PopUps;
 
 
 namespace XamarinApp.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ServicesDetailPage : ContentPage
     {
         /// <summary>
@@ -30,6 +27,22 @@ namespace XamarinApp.Pages
         public ServiceDetailViewModel serviceDetailViewModel;
 
         public Service Service;
+
+        // Fields and constructor the other parts of the page use (OnAppearing, the handlers).
+        bool cargando = false; // Evita el uso de botones mientras dura la carga de pagina
+        LoadingPopup loading;
+        System.Timers.Timer timer;
+        PlazaParkingRequest plazaParking;
+        Stoppage nextStopagge;
+        int stopaggeHandle;
+
+        public ServicesDetailPage(Service service)
+        {
+            Service = service;
+            serviceDetailViewModel = new ServiceDetailViewModel(service);
+            InitializeComponent();
+        }
+
         /// Retorna true se os códigos passados forem iguais
         private bool IsCurrentService(Service service)
         {

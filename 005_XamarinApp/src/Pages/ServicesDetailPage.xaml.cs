@@ -28,7 +28,6 @@ using XamarinApp.Models.Logs;
 using XamarinApp.Pages.PopUps;
 using XamarinApp.Services;
 using XamarinApp.ViewModels;
-using XamarinApp.Views;
 using Expander = Xamarin.CommunityToolkit.UI.Views.Expander;
 
 namespace XamarinApp.Pages

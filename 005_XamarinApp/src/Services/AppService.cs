@@ -568,6 +568,15 @@ namespace XamarinApp.Services
             return path;
         }
 
+        /// <summary>Downloads the control sheet of the work day diaJornada to a file and gives its path.</summary>
+        public static async Task<string> GetHojaControl(DateTime diaJornada)
+        {
+            byte[] pdf = await Sync.getHojaControl(AccessToken, diaJornada);
+            string path = Path.Combine(Path.GetTempPath(), "hojaControl.pdf");
+            File.WriteAllBytes(path, pdf ?? new byte[0]);
+            return path;
+        }
+
         /// <summary>True while a stop is open over the service detail, as a modal page.</summary>
         public static bool IsAnyPopUpStoppageActive()
         {
@@ -734,9 +743,9 @@ namespace XamarinApp.Services
         /// with the server's; with logs, takes the server's logs of today into the local store and
         /// the service, stop and work-day state.
         /// </summary>
-        public static Task pushChangesAndReloadDb2(bool borrar = false, bool logs = true)
+        public static Task pushChangesAndReloadDb2(bool borrar = false, bool logs = true, bool refreshIcon = false, bool servicesOnly = false)
         {
-            return Reload(borrar, logs, () => Sync.getServices(AccessToken));
+            return Reload(borrar || servicesOnly, logs && !servicesOnly, () => Sync.getServices(AccessToken));
         }
 
         public static Task pushChangesAndReloadDbProveedor(bool borrar = false, bool logs = false)

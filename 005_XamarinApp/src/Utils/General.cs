@@ -30,7 +30,7 @@ namespace XamarinApp.Utils
             return bytes;
         }
 
-        internal static T ConvertObject<T>(object value, T defaultValue)
+        internal static T ConvertObject<T>(object value, T defaultValue = default)
         {
             // Null, DBNull and values whose ToString is empty return defaultValue. A blank string
             // such as " " reaches ChangeType, fails there, and still returns the default.

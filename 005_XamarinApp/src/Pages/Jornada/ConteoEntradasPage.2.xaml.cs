@@ -10,10 +10,16 @@ using XamarinApp.Models;
 
 namespace XamarinApp.Pages.Jornada
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     [XamlFilePath("Pages\\Jornada\\ConteoEntradasPage.xaml")]
     public partial class ConteoEntradasPage : ContentPage
     {
+        private Label navTitle;
+        private Image conexionIcon;
+        private Label titulo;
+        private ListView hotelesListView;
+
+        private void __InitComponentRuntime() => this.LoadFromXaml(typeof(ConteoEntradasPage));
+
         /// <summary>
         /// Runtime XAML loading takes precedence; the page is built by hand only if neither the
         /// resource loader nor the file provider supplies content.

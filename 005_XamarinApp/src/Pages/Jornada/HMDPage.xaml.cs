@@ -1,19 +1,15 @@
 /*
- * Builds a driver's day-summary screen in code, fills it once from the header and day records that
- * ParteService reads from the local database, and keeps a connection icon in step with a messaging
- * event. The constructor builds the controls, subscribes to the event, loads both records and then
- * calls SetDatosUI, which needs the label fields that InitializeComponent assigns. The day record
- * takes priority over the header record when both exist. The menu icon opens MenuPage and the
- * button opens HojaControlPage.
+ * Builds a driver's day-summary screen in code and fills it from the day's HMD values that
+ * AppService.GetHMD fetches, each time the page appears; the connection icon is set then too.
+ * The constructor builds the controls and calls SetDatosUI, which needs the label fields that
+ * InitializeComponent assigns, so placeholders show until the values arrive. The menu icon opens
+ * the side menu and the button downloads the day's control sheet.
  */
-using SQLite;
 using System;
+using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XamarinApp.BBDD;
-using XamarinApp.MAT;
-using XamarinApp.Model;
-using XamarinApp.Modulos;
+using XamarinApp.Services;
 
 namespace XamarinApp.Pages.Jornada
 {
@@ -25,28 +21,46 @@ namespace XamarinApp.Pages.Jornada
         {
             InitializeComponent();
 
-            // The int payload of the message is ignored; the icon is chosen only from the static
-            // CallCenterSQLite.callCenterSQLiteInstance flag each time the message arrives.
-            MessagingCenter.Subscribe<object, int>(this, "CallCenterSQLiteEvent", (a, e) =>
-            {
-                conexionIcon.Source = CallCenterSQLite.callCenterSQLiteInstance ? "connected.png" : "disconnected.png";
-            });
-
-            // Both records are read once here, so the screen shows what was stored when the page
-            // was created and is not refreshed by this class afterwards.
-            _ServicioCabeceraResponse = ParteService.GetDatosCabeceraBBDD();
-            _ServicioDia = ParteService.GetDatosDiaBBDD();
-
             SetDatosUI();
 
         }
 
+        public HMDPage(DateTime fecha) : this()
+        {
+            this.fecha = fecha;
+        }
+
         /// <summary>
-        /// Either record may be null; SetDatosUI picks its branch from which of the two are
-        /// present.
+        /// The day shown; without one, it is the structure date of the loaded services.
         /// </summary>
-        ServicioCabeceraResponse _ServicioCabeceraResponse;
-        ServicioDia _ServicioDia;
+        DateTime? fecha;
+
+        /// <summary>
+        /// The day's HMD values by key, or null when that day has none; SetDatosUI picks its
+        /// branch from it.
+        /// </summary>
+        Dictionary<string, string> _HMD;
+
+        protected override async void OnAppearing()
+        {
+            base.OnAppearing();
+            conexionIcon.Source = await ConnectivityService.IsConnectionAvailableAsync() ? "connected.png" : "notConnected.png";
+            try
+            {
+                if (fecha == null)
+                {
+                    var servicios = await AppService.GetAllServices();
+                    fecha = servicios.Count > 0 ? servicios[0].FechaEstructura : DateTime.Today;
+                }
+                _HMD = await AppService.GetHMD(fecha.Value);
+            }
+            catch (Exception)
+            {
+                // The server answers 404 for a day without HMD, which shows the placeholders.
+                _HMD = null;
+            }
+            SetDatosUI();
+        }
 
         private Label lblTitle;
         private Image conexionIcon;
@@ -277,60 +291,31 @@ namespace XamarinApp.Pages.Jornada
         }
 
         /// <summary>
-        /// Chooses its source in this order: the day record when both records exist, then the
-        /// header record alone, then placeholders. The header alone is not used when the day record
-        /// is missing.
+        /// Shows the day's HMD values when there are any, else placeholders. The totals go by the
+        /// names of the month's totals (see HistoricoHMD) and the times by those of the day's
+        /// register (RegistroHMD), shown as HH:mm; a value the day lacks shows its placeholder.
         /// </summary>
         private void SetDatosUI()
         {
-            if (_ServicioCabeceraResponse != null && _ServicioDia != null)
+            if (_HMD != null)
             {
-                labelInicioJornada.Text = _ServicioDia.FechaInicioServicio.ToString("HH:mm");
-                labelFinJornada.Text = _ServicioDia.FechaFinServicio.ToString("HH:mm");
-                // InicioDescanso and FinDescanso are nullable, and .Value throws
-                // InvalidOperationException when no break was recorded, so this branch requires
-                // both break times.
-                labelInicioDescanso.Text = _ServicioDia.InicioDescanso.Value.ToString("HH:mm");
-                labelFinDescanso.Text = _ServicioDia.FinDescanso.Value.ToString("HH:mm");
-                labelHorasTrabajadas.Text = (_ServicioDia.FechaInicioServicio.Subtract(_ServicioDia.FechaInicioConduccion)).Add(_ServicioDia.FechaFinServicio.Subtract(_ServicioDia.FechaFinConduccion)).ToString();
-                // Available hours are driving time minus the break. For example, driving 07:00 to
-                // 13:00 with a break from 10:00 to 10:30 gives 3:00 plus 2:30, shown as 05:30:00.
-                labelHorasDisponibilidad.Text = _ServicioDia.InicioDescanso.Value.Subtract(_ServicioDia.FechaInicioConduccion).Add(_ServicioDia.FechaFinConduccion.Subtract(_ServicioDia.FinDescanso.Value)).ToString();
-                labelMinutosMantenimiento.Text = _ServicioDia.DuracionMantenimiento.ToString();
-                labelMinutosFinalizacion.Text = _ServicioDia.DuracionFinalizacion.ToString();
-                // TimeSpan.ToString gives hh:mm:ss, so a service from 06:00 to 14:30 shows
-                // 08:30:00 rather than the HH:mm format used for the times above.
-                labelTotalJornada.Text = _ServicioDia.FechaFinServicio.Subtract(_ServicioDia.FechaInicioServicio).ToString();
+                labelInicioJornada.Text = Hora("FechaInicioJornada");
+                labelFinJornada.Text = Hora("FechaFinJornada");
+                labelInicioDescanso.Text = Hora("FechaInicioDescanso");
+                labelFinDescanso.Text = Hora("FechaFinDescanso");
+                labelHorasTrabajadas.Text = Dato("TotalHoras", "--:--");
+                labelHorasDisponibilidad.Text = Dato("TotalHorasDisponibilidad", "--:--");
+                labelMinutosMantenimiento.Text = Dato("TotalMantenimiento", "--:--");
+                labelMinutosFinalizacion.Text = Dato("TotalFinalizacion", "--:--");
+                labelTotalJornada.Text = Dato("TotalHorasJornada", "--:--");
 
-                labelBicicletas.Text = _ServicioDia.PlazasBici.ToString();
-                labelMaletas.Text = _ServicioDia.PlazasMaletas.ToString();
-                labelDietas.Text = _ServicioDia.PlazasDietas.ToString();
-                labelSillasElevadores.Text = _ServicioDia.PlazasElevador.ToString();
-                labelSillasPMR.Text = _ServicioDia.PlazasElevador.ToString();
-                labelEquipajeEspecial.Text = _ServicioDia.PlazasEquipajeEspecial.ToString();
-                labelKms.Text = _ServicioDia.Km.ToString();
-            }
-            else if (_ServicioCabeceraResponse != null && _ServicioDia == null)
-            {
-                // No break times exist in the header record, so the break labels keep whatever
-                // text they already have.
-                labelInicioJornada.Text = _ServicioCabeceraResponse.FechaInicioServicio.ToString("HH:mm");
-                labelFinJornada.Text = _ServicioCabeceraResponse.FechaFinServicio.ToString("HH:mm");
-                labelHorasTrabajadas.Text = (_ServicioCabeceraResponse.FechaInicioServicio.Subtract(_ServicioCabeceraResponse.FechaInicioConduccion)).Add(_ServicioCabeceraResponse.FechaFinServicio.Subtract(_ServicioCabeceraResponse.FechaFinConduccion)).ToString();
-                // With no break to subtract, available hours are the whole driving span from
-                // FechaInicioConduccion to FechaFinConduccion.
-                labelHorasDisponibilidad.Text = _ServicioCabeceraResponse.FechaFinConduccion.Subtract(_ServicioCabeceraResponse.FechaInicioConduccion).ToString();
-                labelMinutosMantenimiento.Text = _ServicioCabeceraResponse.DuracionMantenimiento.ToString();
-                labelMinutosFinalizacion.Text = _ServicioCabeceraResponse.DuracionFinalizacion.ToString();
-                labelTotalJornada.Text = _ServicioCabeceraResponse.FechaFinServicio.Subtract(_ServicioCabeceraResponse.FechaInicioServicio).ToString();
-
-                labelBicicletas.Text = _ServicioCabeceraResponse.PlazasBici.ToString();
-                labelMaletas.Text = _ServicioCabeceraResponse.PlazasMaletas.ToString();
-                labelDietas.Text = _ServicioCabeceraResponse.PlazasDietas.ToString();
-                labelSillasElevadores.Text = _ServicioCabeceraResponse.PlazasElevador.ToString();
-                labelSillasPMR.Text = _ServicioCabeceraResponse.PlazasElevador.ToString();
-                labelEquipajeEspecial.Text = _ServicioCabeceraResponse.PlazasEquipajeEspecial.ToString();
-                labelKms.Text = _ServicioCabeceraResponse.Km.ToString();
+                labelBicicletas.Text = Dato("TotalBicicletas", "0");
+                labelMaletas.Text = Dato("TotalMaletas", "0");
+                labelDietas.Text = Dato("TotalDietas", "0");
+                labelSillasElevadores.Text = Dato("TotalSillasElevadores", "0");
+                labelSillasPMR.Text = Dato("TotalSillaPMR", "0");
+                labelEquipajeEspecial.Text = Dato("TotalEquipajeEspecial", "0");
+                labelKms.Text = Dato("TotalKms", "0");
             }
             else
             {
@@ -355,9 +340,28 @@ namespace XamarinApp.Pages.Jornada
             }
         }
 
+        private string Dato(string clave, string vacio)
+        {
+            return _HMD.TryGetValue(clave, out string valor) && valor != null ? valor : vacio;
+        }
+
+        private string Hora(string clave)
+        {
+            return DateTime.TryParse(Dato(clave, null), System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime hora) ? hora.ToString("HH:mm") : "--:--";
+        }
+
         private async void HojaControl_Clicked(object sender, EventArgs e)
         {
-            await Navigation.PushAsync(new HojaControlPage());
+            try
+            {
+                string path = await AppService.GetHojaControl(fecha ?? DateTime.Today);
+                await Navigation.PushAsync(new PdfPage(path));
+            }
+            catch (Exception ex)
+            {
+                AppService.EnviarError("Error al descargar hoja de control", "Exception:" + ex);
+                await DisplayAlert("Error", "Error al intentar conseguir el PDF", "Ok");
+            }
         }
 
         private void DetalleTrabajo_Tapped(object sender, EventArgs e)
@@ -377,11 +381,11 @@ namespace XamarinApp.Pages.Jornada
         }
 
         /// <summary>
-        /// Wired to the menu icon in the header, so each tap pushes a new MenuPage.
+        /// Wired to the menu icon in the header, so each tap opens the side menu.
         /// </summary>
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            Navigation.PushAsync(new MenuPage());
+            App.masterDetail.IsPresented = true;
         }
     }
 }

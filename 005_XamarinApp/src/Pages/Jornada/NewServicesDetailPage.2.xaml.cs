@@ -13,7 +13,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Xamarin.Forms;
 using XamarinApp.Models;
-using XamarinApp.Models.Jornada;
 using XamarinApp.Models.Logs;
 using XamarinApp.Models.Logs.WorkDay;
 using XamarinApp.Services;
@@ -65,13 +64,13 @@ namespace XamarinApp.Pages.Jornada
                     {
                         if (s == listServices.Last())
                         {
-                            var kms = await DisplayPromptAsync("Apuntar Kilómetros", "Indique el número de kilometros (Si no tiene que apuntar, deje a 0)", text: "0");
+                            var kms = await DisplayPromptAsync("Apuntar Kilómetros", "Indique el número de kilometros (Si no tiene que apuntar, deje a 0)", initialValue: "0");
                             kmInput = kms;
                             break;
                         }
                         if (s.Id != service.Id && (!s.IsServiceDone && s.NumVehiculo != service.NumVehiculo))
                         {
-                            var kms = await DisplayPromptAsync("Apuntar Kilómetros", "Indique el número de kilometros (Si no tiene que apuntar, deje a 0)", text: "0");
+                            var kms = await DisplayPromptAsync("Apuntar Kilómetros", "Indique el número de kilometros (Si no tiene que apuntar, deje a 0)", initialValue: "0");
                             kmInput = kms;
                             break;
                         }

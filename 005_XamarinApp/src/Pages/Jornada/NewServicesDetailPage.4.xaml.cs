@@ -12,8 +12,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.CommunityToolkit.UI.Views;
 using DevExpress.XamarinForms.CollectionView;
-using XamarinApp.ViewModels.Jornada;
-using XamarinApp.Models.Flota;
 using XamarinApp.Services;
 namespace XamarinApp.Pages.Jornada
 {

@@ -87,6 +87,7 @@ namespace XamarinApp.Pages.Jornada
         {
             this.service = service;
             InitializeComponent();
+            stoppagesListView.ItemTemplate = new DataTemplate(new ServiceRowTemplate().LoadDataTemplate);
         }
 
         /// <summary>
@@ -112,6 +113,7 @@ namespace XamarinApp.Pages.Jornada
                 // ConfigurarExpander is async void and is not awaited, so it keeps running while
                 // the buttons load.
                 ConfigurarExpander();
+                recargar(this);
 
                 await CargarBotones();
 

@@ -11,8 +11,6 @@ using Xamarin.Forms;
 
 namespace XamarinApp.Pages.Jornada
 {
-    [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    [global::Xamarin.Forms.Xaml.XamlFilePath("Pages\\Jornada\\NewServicesDetailPageProveedor.xaml")]
     public partial class NewServicesDetailPageProveedor : global::Xamarin.Forms.ContentPage
     {
         private sealed partial class xe

@@ -15,7 +15,6 @@ using System.Threading.Tasks;
 using System.Collections.Generic;
 using System.Timers;
 
-using Xamarin.CommunityToolkit.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -29,10 +28,8 @@ using XamarinApp.Utils;
 using XamarinApp.Models;
 using XamarinApp.Services;
 using XamarinApp.Pages.PopUps;
-using XamarinApp.Pages.SubjectsPage;
 
 using XamarinApp.Models.Logs;
-using XamarinApp.Models.Dtos;
 using XamarinApp.Models.Requests;
 using Xamarin.CommunityToolkit.UI.Views;
 using XamarinApp.Pages.Jornada;
@@ -88,6 +85,7 @@ namespace XamarinApp.Pages.Jornada
         {
             this.service = service;
             InitializeComponent();
+            stoppagesListView.ItemTemplate = new DataTemplate(new xe().LoadDataTemplate);
 
         }
 

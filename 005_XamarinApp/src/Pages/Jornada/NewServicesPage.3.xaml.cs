@@ -13,7 +13,6 @@ using Xamarin.Forms.Xaml;
 
 namespace XamarinApp.Pages.Jornada
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewServicesPage : ContentPage
     {
         private sealed partial class xq

@@ -9,14 +9,18 @@ using Refit;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using XamarinApp.Helper;
-using XamarinApp.RestServices;
 
 namespace XamarinApp.Pages.Jornada
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class NewServicesPageProveedor : ContentPage
     {
+        private Image refreshIcon;
+        private Image conexionIcon;
+        private DXCollectionView servicesListView;
+        private Label lastConnection;
+        private Label nServices;
+        private Label actualService;
+
         private void InitializeComponent()
         {
             var pageBackground = Color.FromRgb(235, 226, 225);
@@ -86,7 +90,7 @@ namespace XamarinApp.Pages.Jornada
                 BackgroundColor = pageBackground
             };
             servicesListView.Tap += servicesListView_Tap;
-            servicesListView.ItemTemplate = new DataTemplate(new xx { root = this }.LoadDataTemplate);
+            servicesListView.ItemTemplate = new DataTemplate(new xx().LoadDataTemplate);
             root.Children.Add(servicesListView);
 
             var footer = new StackLayout

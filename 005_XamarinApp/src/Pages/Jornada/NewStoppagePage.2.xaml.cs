@@ -16,7 +16,6 @@ using Xamarin.Forms.Xaml;
 using Xamarin.CommunityToolkit.Extensions;
 using Newtonsoft.Json;
 using XamarinApp.Pages.PopUps;
-using XamarinApp.Pages.Map;
 using XamarinApp.Models;
 using XamarinApp.Models.Logs;
 using Matcha.BackgroundService;

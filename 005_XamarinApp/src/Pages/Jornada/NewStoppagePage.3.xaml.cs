@@ -10,8 +10,6 @@ using Plugin.Permissions.Abstractions;
 using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
-using XamarinApp.Model;
 using XamarinApp.Pages.Controls;
 
 namespace XamarinApp.Pages.Jornada
@@ -45,6 +43,10 @@ namespace XamarinApp.Pages.Jornada
         private ImageButton PhotoButton;
         private ImageButton SignButton;
         private ImageButton OpenMapButton;
+
+        private object CreateDesgloseCell() => new StoppageCellTemplate { root = this }.LoadDataTemplate();
+
+        private object CreateDisabledDesgloseCell() => LoadDataTemplate().CreateContent();
 
         private void InitializeComponent()
         {

@@ -14,6 +14,8 @@ using Xamarin.Forms.Internals;
 namespace XamarinApp.Pages.Jornada {
     public partial class NewStoppagePage : global::Xamarin.Forms.ContentPage {
         private sealed partial class StoppageCellTemplate {
+            internal NewStoppagePage root;
+
             /// <summary>
             /// Each call builds a fresh ViewCell and a fresh NameScope, so cells never share a
             /// scope. Names such as "menosAdultos" are registered once in each cell's scope rather

@@ -6,36 +6,43 @@
 using DevExpress.XamarinForms.CollectionView;
 using Plugin.Connectivity;
 using Plugin.Geolocator;
-using Plugin.LocalNotification;
 using Plugin.Media;
 using Plugin.Permissions.Abstractions;
 using Plugin.SimpleAudioPlayer;
 using Refit;
 using Xamarin.CommunityToolkit;
-using XamarinApp.ApiServices;
-using XamarinApp.ApiServices.ApiServices;
-using XamarinApp.ApiServices.Modelos;
-using XamarinApp.ApiServices.Modelos.Google;
-using XamarinApp.Pages.AlertNotification;
 using XamarinApp.Pages.Controls;
 using XamarinApp.Pages.Jornada;
-using XamarinApp.Pages.MyStyles;
-using XamarinApp.Pages.Other;
-using XamarinApp.Pages.Tasks_Local;
 using Xamarin.Essentials;
 using Xamarin.Forms;
-using Xamarin.Forms.PlatformConfiguration.AndroidSpecific;
 using Xamarin.Forms.Xaml;
 using System.Timers;
-using XamarinApp.ApiServices.Modelos.Viajes;
-using XamarinApp.Pages.Jornada.Encuesta;
 
 namespace XamarinApp.Pages.Jornada
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)
-    ]
     public partial class NewStoppagePageProveedor : ContentPage
     {
+        private Label navTitle;
+        private Image conexionIcon;
+        private StackLayout content;
+        private ExpandParagraphControl DescripcionPuntoRecogidaLabel;
+        private Label FechaHoraRecogidaLabel;
+        private Image vueloImage;
+        private Label FechaHoraVueloLabel;
+        private StackLayout ReservaLayout;
+        private Label ReservaLabel;
+        private Label NumeroVueloLabel;
+        private StackLayout ObservacionesLayout;
+        private Label ObservacionesLabel;
+        private ListView desgloseListView;
+        private ListView disabledDesgloseListView;
+        private Entry notasEntry;
+        private StackLayout buttonsLayout;
+        private Button FinalizarParadaButton;
+        private ImageButton PhotoButton;
+        private ImageButton SignButton;
+        private ImageButton OpenMapButton;
+
         /// <summary>
         /// Assigns the named fields, so it has to run before anything reads them; the finish, photo
         /// and sign buttons and both lists start hidden.

@@ -14,6 +14,60 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class NewStoppagePageProveedor : global::Xamarin.Forms.ContentPage
     {
+        private object LoadDisabledDesgloseItemTemplate() => new StopCellTemplate().LoadDataTemplate();
+
+        /// <summary>
+        /// The counting card: client, one row per count with minus and plus buttons wired to this
+        /// page's handlers, and the supplements and confirm buttons.
+        /// </summary>
+        private object LoadDesgloseItemTemplate()
+        {
+            var column = new StackLayout { BackgroundColor = Color.White };
+            var name = new Label { FontSize = 25, TextColor = Color.Gray };
+            name.SetBinding(Label.TextProperty, "NombreCliente");
+            var agency = new Label { FontSize = 10, TextColor = Color.Gray };
+            agency.SetBinding(Label.TextProperty, "ClienteAgencia");
+            column.Children.Add(name);
+            column.Children.Add(agency);
+            void AddRow(string image, string countPath, string visiblePath, System.EventHandler minus, System.EventHandler plus)
+            {
+                var row = new StackLayout { Orientation = StackOrientation.Horizontal };
+                if (visiblePath != null) row.SetBinding(VisualElement.IsVisibleProperty, visiblePath);
+                var less = new ImageButton { Source = "menos.png", WidthRequest = 20, BackgroundColor = Color.Transparent, Margin = new Thickness(44, 0) };
+                less.Clicked += minus;
+                var more = new ImageButton { Source = "mas.png", WidthRequest = 20, BackgroundColor = Color.Transparent, Margin = new Thickness(44, 0) };
+                more.Clicked += plus;
+                var count = new Label { FontSize = 20, TextColor = Color.Gray };
+                count.SetBinding(Label.TextProperty, countPath);
+                row.Children.Add(new Image { Source = image, HeightRequest = 20, Margin = new Thickness(30, 0, 0, 0) });
+                row.Children.Add(less);
+                row.Children.Add(count);
+                row.Children.Add(more);
+                column.Children.Add(row);
+            }
+            AddRow("adultos.png", "PaxAdultos", null, menosAdultos_Clicked, masAdultos_Clicked);
+            AddRow("ninos.png", "PaxNinos", null, menosNinos_Clicked, masNinos_Clicked);
+            AddRow("bebe.png", "PaxBebes", null, menosBebes_Clicked, masBebes_Clicked);
+            AddRow("golf.png", "Golf", "GolfMostrar", menosGolf_Clicked, masGolf_Clicked);
+            AddRow("bici.png", "Bicicletas", "BicicletasMostrar", menosBici_Clicked, masBicis_Clicked);
+            AddRow("silla_ruedas.png", "SillaRuedas", "SillaRuedasMostrar", menosSillaRuedas_Clicked, masSillaRuedas_Clicked);
+            AddRow("silla_bebe.png", "SillaBebes", "SillaBebesMostrar", menosSillaBebes_Clicked, masSillaBebes_Clicked);
+            AddRow("silla_ninos.png", "SillaNinos", "SillaNinosMostrar", menosSillaNinos_Clicked, masSillaNinos_Clicked);
+            AddRow("elevador.png", "Elevador", "ElevadorMostrar", menosElevador_Clicked, masElevador_Clicked);
+            var supplements = new Button { Text = "Ver Suplementos", TextColor = Color.White, BackgroundColor = Color.Black };
+            supplements.Clicked += MostrarSuplementosButton_Clicked;
+            var confirm = new Button { Text = "Confirmar Cliente", TextColor = Color.White, BackgroundColor = Color.Black };
+            confirm.Clicked += ConfirmarButton_Clicked;
+            column.Children.Add(supplements);
+            column.Children.Add(confirm);
+            var card = new StackLayout { Orientation = StackOrientation.Horizontal, BackgroundColor = Color.White };
+            var state = new BoxView { HeightRequest = 15, WidthRequest = 15 };
+            state.SetBinding(VisualElement.BackgroundColorProperty, "ColorEstado");
+            card.Children.Add(state);
+            card.Children.Add(column);
+            return new ViewCell { View = new Frame { Margin = new Thickness(0, 10, 0, 0), Padding = new Thickness(0), Content = card } };
+        }
+
         private sealed partial class StopCellTemplate
         {
             /// <summary>
