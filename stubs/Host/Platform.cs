@@ -57,6 +57,24 @@ namespace Host
         public IResourceDictionary GetSystemResources() => new ResourceDictionary();
     }
 
+    /// <summary>Keeps Application.Properties in a file, as the platform does between runs.</summary>
+    public class Deserializer : IDeserializer
+    {
+        public static string File = Path.Combine(FileService.Folder, "properties.json");
+
+        public Task<IDictionary<string, object>> DeserializePropertiesAsync() =>
+            Task.FromResult(System.IO.File.Exists(File)
+                ? Newtonsoft.Json.JsonConvert.DeserializeObject<IDictionary<string, object>>(System.IO.File.ReadAllText(File))
+                : new Dictionary<string, object>());
+
+        public Task SerializePropertiesAsync(IDictionary<string, object> properties)
+        {
+            Directory.CreateDirectory(FileService.Folder);
+            System.IO.File.WriteAllText(File, Newtonsoft.Json.JsonConvert.SerializeObject(properties));
+            return Task.CompletedTask;
+        }
+    }
+
     /// <summary>Files the app saves or opens go to a folder of the host.</summary>
     public class FileService : IFileService
     {

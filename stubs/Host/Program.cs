@@ -28,6 +28,7 @@ namespace Host
                 Device.SetIdiom(TargetIdiom.Phone);
                 DependencyService.Register<ISystemResourcesProvider, SystemResources>();
                 DependencyService.Register<FileService>();
+                DependencyService.Register<IDeserializer, Deserializer>();
                 MessagingCenter.Subscribe<Page, AlertArguments>(Alerts, Page.AlertSignalName, (page, alert) =>
                 {
                     Alerts.Add(alert.Title + ": " + alert.Message);
@@ -50,7 +51,27 @@ namespace Host
 
             var app = new App();
             Application.Current = app;
+            // What the renderers do: every element shown is enabled on the platform (so pending
+            // alerts go out), and the shown page appears.
+            void Shown(Element element)
+            {
+                foreach (var e in new[] { element }.Concat(element.Descendants()))
+                    if (e is VisualElement v) v.IsPlatformEnabled = true;
+            }
+            Page shown = app.MainPage;
+            app.DescendantAdded += (s, e) => Shown(e.Element);
+            app.ModalPushed += (s, e) => { Shown(e.Modal); e.Modal.SendAppearing(); };
+            app.PropertyChanged += (s, e) =>
+            {
+                if (e.PropertyName != nameof(Application.MainPage) || app.MainPage == shown) return;
+                shown?.SendDisappearing();
+                shown = app.MainPage;
+                Shown(shown);
+                shown.SendAppearing();
+            };
+            Shown(shown);
             app.SendStart();
+            shown.SendAppearing();
             return app;
         }
 

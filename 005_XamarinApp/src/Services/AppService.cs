@@ -55,7 +55,9 @@ namespace XamarinApp.Services
         // A new client set each time, so a changed ConnectivityService.Adress is used at once.
         static SyncService Sync => new SyncService();
 
-        static Task<LocalDatabase> Db => LocalDatabase.Instance.Value;
+        static Task<LocalDatabase> Db => OpenDb();
+
+        static async Task<LocalDatabase> OpenDb() => await LocalDatabase.Instance;
 
         static Task<bool> Online() => ConnectivityService.IsConnectionAvailableAsync();
 

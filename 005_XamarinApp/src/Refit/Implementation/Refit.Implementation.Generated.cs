@@ -22,7 +22,7 @@ namespace Refit.Implementation
     [global::XamarinAppRefitInternalGenerated.Preserve]
     [global::System.Reflection.Obfuscation(Exclude=true)]
     [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Never)]
-    static class Generated
+    static class GeneratedXamarinApp // the name Refit looks the clients up by: Generated + assembly name
     {
         /// <summary>
         /// Client for IErroresService, whose single operation posts an ErrorRequest together with

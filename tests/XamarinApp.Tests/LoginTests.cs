@@ -1,0 +1,61 @@
+using System;
+using System.Reflection;
+using System.Threading.Tasks;
+using Xamarin.Forms;
+using Xunit;
+using XamarinApp.Models;
+using XamarinApp.Pages;
+using XamarinApp.Services;
+
+namespace XamarinApp.Tests
+{
+    public class LoginTests
+    {
+        public static void Tap(object page, string handler) =>
+            page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(page, new object[] { page, EventArgs.Empty });
+
+        [Fact]
+        public async Task LoginServiceLogsInTheSeedUserAndRefusesAWrongPassword()
+        {
+            _ = Start.App;
+            Assert.True(await ConnectivityService.IsConnectionAvailableAsync());
+            var ok = await new LoginServiceAPI().authenticate(new LoginRequest { Username = "conductor1", Password = "1234" });
+            Assert.False(string.IsNullOrEmpty(ok.AccessToken));
+            Assert.Contains("conductor1", ok.JSONConductor, StringComparison.OrdinalIgnoreCase);
+            Assert.Null(await new LoginServiceAPI().authenticate(new LoginRequest { Username = "conductor1", Password = "0000" }));
+        }
+
+        static NewLoginPage LoginPage(string user, string password, bool proveedor = false)
+        {
+            var app = Start.App;
+            var login = new NewLoginPage();
+            app.MainPage = login;
+            login.FindByName<Entry>("Usuario").Text = user;
+            login.FindByName<Entry>("Contraseña").Text = password;
+            login.FindByName<CheckBox>("chkProveedor").IsChecked = proveedor;
+            Host.Program.Alerts.Clear();
+            return login;
+        }
+
+        [Theory]
+        [InlineData("conductor1", false)]
+        [InlineData("proveedor1", true)]
+        public async Task LoginPageOpensTheMainPage(string user, bool proveedor)
+        {
+            Tap(LoginPage(user, "1234", proveedor), "Login");
+            await Start.Until(() => Start.App.MainPage is MainPage);
+            Assert.Equal(proveedor, AppService.EsProveedor);
+        }
+
+        [Fact]
+        public async Task LoginPageRefusesAShortUserAndAWrongPassword()
+        {
+            Tap(LoginPage("con", "1234"), "Login");
+            await Start.Until(() => Host.Program.Alerts.Contains("Error: Debe introducir un usuario válido"));
+            Tap(LoginPage("conductor1", "0000"), "Login");
+            await Start.Until(() => Host.Program.Alerts.Contains("Error: Las credenciales son incorrectas"));
+            Assert.IsType<NewLoginPage>(Start.App.MainPage);
+        }
+    }
+}
