@@ -52,11 +52,32 @@ namespace Host
             var app = new App();
             Application.Current = app;
             // What the renderers do: every element shown is enabled on the platform (so pending
-            // alerts go out), and the shown page appears.
+            // alerts go out); the shown page appears, with a flyout's menu and detail and a
+            // navigation page's pushed pages, and the page it replaces disappears.
+            var hooked = new HashSet<Element>();
             void Shown(Element element)
             {
                 foreach (var e in new[] { element }.Concat(element.Descendants()))
+                {
                     if (e is VisualElement v) v.IsPlatformEnabled = true;
+                    if (!hooked.Add(e)) continue;
+                    if (e is NavigationPage n)
+                    {
+                        n.Pushed += (s, a) => { n.Navigation.NavigationStack.Reverse().Skip(1).FirstOrDefault()?.SendDisappearing(); a.Page.SendAppearing(); };
+                        n.Popped += (s, a) => { a.Page.SendDisappearing(); n.CurrentPage.SendAppearing(); };
+                        n.PoppedToRoot += (s, a) => n.CurrentPage.SendAppearing();
+                    }
+                    if (e is FlyoutPage f)
+                    {
+                        f.PropertyChanging += (s, a) => { if (a.PropertyName == nameof(FlyoutPage.Detail)) f.Detail?.SendDisappearing(); };
+                        f.PropertyChanged += (s, a) => { if (a.PropertyName == nameof(FlyoutPage.Detail) && app.MainPage == f) f.Detail.SendAppearing(); };
+                    }
+                }
+            }
+            void Appear(Page page)
+            {
+                page.SendAppearing();
+                if (page is FlyoutPage f) { f.Flyout.SendAppearing(); f.Detail.SendAppearing(); }
             }
             Page shown = app.MainPage;
             app.DescendantAdded += (s, e) => Shown(e.Element);
@@ -67,11 +88,11 @@ namespace Host
                 shown?.SendDisappearing();
                 shown = app.MainPage;
                 Shown(shown);
-                shown.SendAppearing();
+                Appear(shown);
             };
             Shown(shown);
             app.SendStart();
-            shown.SendAppearing();
+            Appear(shown);
             return app;
         }
 

@@ -1,5 +1,5 @@
-// Stand-in for Xamarin.DateTimePopups (not served here): with no one to pick, the date
-// picker answers as a dismissed dialog does, with null.
+// Stand-in for Xamarin.DateTimePopups (not served here): the date picker answers with the date
+// the host "user" picks (Picked), or as a dismissed dialog does, with null.
 using System;
 using System.Threading.Tasks;
 
@@ -7,6 +7,7 @@ namespace Xamarin.DateTimePopups
 {
     public static class DateTimePopups
     {
-        public static Task<DateTime?> PickDateAsync() => Task.FromResult<DateTime?>(null);
+        public static DateTime? Picked;
+        public static Task<DateTime?> PickDateAsync() => Task.FromResult(Picked);
     }
 }

@@ -151,26 +151,36 @@ app.MapGet("/api/services/GetAveriasByVehiculo", (long IdVehiculo) => Results.Js
 app.MapGet("/api/services/hmd/historico", (string fecha, HttpContext c) =>
 {
     var mes = Fecha(fecha);
-    var dias = T("HMD").Where(h => L(h, "IdConductor") == Me(c) && D(h, "FechaEstructura").Year == mes.Year && D(h, "FechaEstructura").Month == mes.Month)
+    var dias = RegistrosHMD(c, d => d.Year == mes.Year && d.Month == mes.Month);
+    return dias.Count == 0 ? Results.Text("null", "application/json") : Results.Json(TotalesHMD(c, dias));
+});
+app.MapGet("/api/services/hmd/{fecha}", (string fecha, HttpContext c) =>
+{
+    var dia = RegistrosHMD(c, d => d == Fecha(fecha));
+    if (dia.Count == 0) return Results.NotFound();
+    var valores = dia[0].ToDictionary(p => p.Key, p => Txt(p.Value));
+    foreach (var (k, v) in TotalesHMD(c, dia)) valores[k] = v;
+    return Results.Json(valores);
+});
+// The last register of each day the filter takes, and the totals of those days.
+List<JsonObject> RegistrosHMD(HttpContext c, Func<DateTime, bool> fecha) =>
+    T("HMD").Where(h => L(h, "IdConductor") == Me(c) && fecha(D(h, "FechaEstructura").Date))
         .GroupBy(h => D(h, "FechaEstructura").Date).Select(g => g.Last()).ToList();
-    if (dias.Count == 0) return Results.Text("null", "application/json");
+Dictionary<string, string> TotalesHMD(HttpContext c, List<JsonObject> dias)
+{
     var horas = TimeSpan.FromTicks(dias.Sum(h => Math.Max(0, (D(h, "FechaFinJornada") - D(h, "FechaInicioJornada") - (D(h, "FechaFinDescanso") - D(h, "FechaInicioDescanso"))).Ticks)));
     var jornada = TimeSpan.FromHours(dias.Count * F(ajustes, "HorasJornada"));
-    var hechos = T("ServiceLogs").Count(l => L(l, "IdConductor") == Me(c) && L(l, "Estado") == 2 && D(l, "FechaHora").Year == mes.Year && D(l, "FechaHora").Month == mes.Month);
+    var fechas = dias.Select(h => D(h, "FechaEstructura").Date).ToHashSet();
+    var hechos = T("ServiceLogs").Count(l => L(l, "IdConductor") == Me(c) && L(l, "Estado") == 2 && fechas.Contains(D(l, "FechaHora").Date));
     string Suma(string k) => dias.Sum(h => L(h, k)).ToString();
-    return Results.Json(new Dictionary<string, string>
+    return new Dictionary<string, string>
     {
         ["TotalHoras"] = Horas(horas), ["TotalHorasJornada"] = Horas(jornada), ["TotalHorasExtra"] = Horas(horas > jornada ? horas - jornada : TimeSpan.Zero),
         ["TotalBicicletas"] = Suma("Bicicletas"), ["TotalMaletas"] = Suma("Maletas"), ["TotalDietas"] = Suma("Dietas"), ["TotalKms"] = Suma("Kilometros"),
         ["TotalSillasElevadores"] = Suma("SillasElevadores"), ["TotalSillaPMR"] = Suma("SillaPMR"), ["TotalEquipajeEspecial"] = Suma("EquipajeEspecial"),
-        ["TotalFinalizacion"] = (hechos * L(U(c), "MinutosFinalizacion")).ToString()
-    });
-});
-app.MapGet("/api/services/hmd/{fecha}", (string fecha, HttpContext c) =>
-{
-    var h = T("HMD").LastOrDefault(x => L(x, "IdConductor") == Me(c) && D(x, "FechaEstructura").Date == Fecha(fecha));
-    return h == null ? Results.NotFound() : Results.Json(h.ToDictionary(p => p.Key, p => Txt(p.Value)));
-});
+        ["TotalMantenimiento"] = Suma("MinutosMantenimiento"), ["TotalFinalizacion"] = (hechos * L(U(c), "MinutosFinalizacion")).ToString()
+    };
+}
 
 // LOGS
 app.MapPost("/api/logs/createOrUpdateWorkDay", async (HttpRequest r) => Store("WorkDays", await Body(r)));

@@ -11,10 +11,6 @@ namespace XamarinApp.Tests
 {
     public class LoginTests
     {
-        public static void Tap(object page, string handler) =>
-            page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(page, new object[] { page, EventArgs.Empty });
-
         [Fact]
         public async Task LoginServiceLogsInTheSeedUserAndRefusesAWrongPassword()
         {
@@ -43,17 +39,16 @@ namespace XamarinApp.Tests
         [InlineData("proveedor1", true)]
         public async Task LoginPageOpensTheMainPage(string user, bool proveedor)
         {
-            Tap(LoginPage(user, "1234", proveedor), "Login");
-            await Start.Until(() => Start.App.MainPage is MainPage);
+            await Start.LoggedIn(user, proveedor);
             Assert.Equal(proveedor, AppService.EsProveedor);
         }
 
         [Fact]
         public async Task LoginPageRefusesAShortUserAndAWrongPassword()
         {
-            Tap(LoginPage("con", "1234"), "Login");
+            Start.Tap(LoginPage("con", "1234"), "Login");
             await Start.Until(() => Host.Program.Alerts.Contains("Error: Debe introducir un usuario válido"));
-            Tap(LoginPage("conductor1", "0000"), "Login");
+            Start.Tap(LoginPage("conductor1", "0000"), "Login");
             await Start.Until(() => Host.Program.Alerts.Contains("Error: Las credenciales son incorrectas"));
             Assert.IsType<NewLoginPage>(Start.App.MainPage);
         }

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using Xamarin.Forms;
 using Xunit;
 using XamarinApp;
 
@@ -25,11 +26,40 @@ namespace XamarinApp.Tests
             Url = $"http://127.0.0.1:{port}";
             for (int i = 0; i < 100 && !Plugin.Connectivity.CrossConnectivity.Current.IsRemoteReachable(Url).Result; i++)
                 Thread.Sleep(100);
-            return Host.Program.Start(Url);
+            var app = Host.Program.Start(Url);
+            FirstPage = app.MainPage;
+            return app;
         });
+
+        /// <summary>The page shown when the app started.</summary>
+        public static Xamarin.Forms.Page FirstPage;
 
         public static string Url;
         public static App App => started.Value;
+
+        /// <summary>Logs the driver (or the proveedor) in through the login page: the main page is shown.</summary>
+        public static async Task<Pages.MainPage> LoggedIn(string user = "conductor1", bool proveedor = false)
+        {
+            var app = App;
+            var login = new Pages.NewLoginPage();
+            app.MainPage = login;
+            login.FindByName<Xamarin.Forms.Entry>("Usuario").Text = user;
+            login.FindByName<Xamarin.Forms.Entry>("Contraseña").Text = "1234";
+            login.FindByName<Xamarin.Forms.CheckBox>("chkProveedor").IsChecked = proveedor;
+            Host.Program.Alerts.Clear();
+            Tap(login, "Login");
+            await Until(() => App.MainPage is Pages.MainPage);
+            return (Pages.MainPage)App.MainPage;
+        }
+
+        /// <summary>Runs a page's event handler as a tap or click does.</summary>
+        public static void Tap(object page, string handler) =>
+            page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(page, new object[] { page, EventArgs.Empty });
+
+        /// <summary>A named element of a page, whether its view is XAML or built in code.</summary>
+        public static T Field<T>(object page, string name) =>
+            (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(page);
 
         /// <summary>Waits until the condition holds (the app's handlers are async void).</summary>
         public static async Task Until(Func<bool> condition, int seconds = 20)

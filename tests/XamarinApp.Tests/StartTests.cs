@@ -9,7 +9,8 @@ namespace XamarinApp.Tests
         [Fact]
         public void AppStartsOnTheLoginPage()
         {
-            var page = Assert.IsType<NewLoginPage>(Start.App.MainPage);
+            _ = Start.App;
+            var page = Assert.IsType<NewLoginPage>(Start.FirstPage);
             Assert.Equal("Login", page.Title);
             Assert.NotNull(page.FindByName<Entry>("Usuario"));
             Assert.NotNull(page.FindByName<Entry>("Contraseña"));
