@@ -60,7 +60,7 @@ namespace Host
     /// <summary>Keeps Application.Properties in a file, as the platform does between runs.</summary>
     public class Deserializer : IDeserializer
     {
-        public static string File = Path.Combine(FileService.Folder, "properties.json");
+        static string File => Path.Combine(FileService.Folder, "properties.json");
 
         public Task<IDictionary<string, object>> DeserializePropertiesAsync() =>
             Task.FromResult(System.IO.File.Exists(File)
@@ -78,7 +78,7 @@ namespace Host
     /// <summary>Files the app saves or opens go to a folder of the host.</summary>
     public class FileService : IFileService
     {
-        public static string Folder = Path.Combine(Path.GetTempPath(), "xamarinapp-files");
+        public static string Folder = Environment.GetEnvironmentVariable("XAMARINAPP_FOLDER") ?? Path.Combine(Path.GetTempPath(), "xamarinapp-files");
         public static readonly List<string> Opened = new List<string>();
 
         public void SavePicture(string name, Stream data, string location = "temp")

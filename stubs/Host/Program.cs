@@ -2,6 +2,8 @@
 // named by the setting, creates the real App and starts it, then tells which page is shown.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
@@ -49,6 +51,12 @@ namespace Host
             server ??= Environment.GetEnvironmentVariable("XAMARINAPP_SERVER") ?? "http://127.0.0.1:5080";
             ConnectivityService.DNS1 = ConnectivityService.DNS2 = ConnectivityService.DNSBeta = ConnectivityService.Adress = server;
 
+            // The device's GPS position, "latitude,longitude" (none when unset).
+            var gps = Environment.GetEnvironmentVariable("XAMARINAPP_GPS")?.Split(',');
+            if (gps?.Length == 2)
+                SetPosition(double.Parse(gps[0], CultureInfo.InvariantCulture), double.Parse(gps[1], CultureInfo.InvariantCulture));
+            Directory.CreateDirectory(FileService.Folder);
+            App.DbRoute = Path.Combine(FileService.Folder, "local.sqlite");
             var app = new App();
             Application.Current = app;
             // What the renderers do: every element shown is enabled on the platform (so pending
@@ -94,6 +102,13 @@ namespace Host
             app.SendStart();
             Appear(shown);
             return app;
+        }
+
+        /// <summary>Gives the device a GPS position.</summary>
+        public static void SetPosition(double latitude, double longitude)
+        {
+            Xamarin.Essentials.Geolocation.Position = new Xamarin.Essentials.Location(latitude, longitude);
+            Plugin.Geolocator.CrossGeolocator.Current.IsGeolocationAvailable = true;
         }
 
         public static void Main(string[] args)

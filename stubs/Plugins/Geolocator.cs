@@ -1,5 +1,5 @@
-// Stand-in for Plugin.Geolocator (not served here): there is no GPS, so it reports that
-// geolocation is not available.
+// Stand-in for Plugin.Geolocator (not served here): geolocation is available only when the host
+// gives the device a position (see Xamarin.Essentials.Geolocation.Position).
 using System;
 
 namespace Plugin.Geolocator.Abstractions
@@ -32,7 +32,7 @@ namespace Plugin.Geolocator
     {
         public static bool IsSupported => true;
         public static CrossGeolocator Current { get; } = new CrossGeolocator();
-        public bool IsGeolocationAvailable => false;
-        public bool IsGeolocationEnabled => false;
+        public bool IsGeolocationAvailable { get; set; }
+        public bool IsGeolocationEnabled => IsGeolocationAvailable;
     }
 }

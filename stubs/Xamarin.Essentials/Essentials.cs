@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Essentials (its served build throws off a device): the network counts as
-// online (the app's own probe of the server then decides), there is no GPS fix, and browser,
+// online (the app's own probe of the server then decides), the GPS fix is the position the host
+// gives the device (none by default), and browser,
 // dialer and mail requests are recorded instead of opening another app.
 using System;
 using System.Collections.Generic;
@@ -30,8 +31,10 @@ namespace Xamarin.Essentials
 
     public static class Geolocation
     {
-        public static Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult<Location>(null);
-        public static Task<Location> GetLastKnownLocationAsync() => Task.FromResult<Location>(null);
+        /// <summary>The device's position, set by the host; null when it has none.</summary>
+        public static Location Position;
+        public static Task<Location> GetLocationAsync(GeolocationRequest request, CancellationToken cancelToken) => Task.FromResult(Position);
+        public static Task<Location> GetLastKnownLocationAsync() => Task.FromResult(Position);
     }
 
     public enum NetworkAccess { Unknown, None, Local, ConstrainedInternet, Internet }

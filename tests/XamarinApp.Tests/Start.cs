@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -26,7 +27,9 @@ namespace XamarinApp.Tests
             Url = $"http://127.0.0.1:{port}";
             for (int i = 0; i < 100 && !Plugin.Connectivity.CrossConnectivity.Current.IsRemoteReachable(Url).Result; i++)
                 Thread.Sleep(100);
+            Host.FileService.Folder = Path.Combine(Path.GetTempPath(), "xamarinapp-tests-" + Guid.NewGuid().ToString("N"));
             var app = Host.Program.Start(Url);
+            Host.Program.SetPosition(39.5696, 2.6502);
             FirstPage = app.MainPage;
             return app;
         });
@@ -53,9 +56,9 @@ namespace XamarinApp.Tests
         }
 
         /// <summary>Runs a page's event handler as a tap or click does.</summary>
-        public static void Tap(object page, string handler) =>
+        public static void Tap(object page, string handler, EventArgs args = null) =>
             page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(page, new object[] { page, EventArgs.Empty });
+                .Invoke(page, new object[] { page, args ?? EventArgs.Empty });
 
         /// <summary>A named element of a page, whether its view is XAML or built in code.</summary>
         public static T Field<T>(object page, string name) =>

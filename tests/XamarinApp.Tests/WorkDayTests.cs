@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Threading.Tasks;
+using DevExpress.XamarinForms.CollectionView;
 using Xamarin.Forms;
 using Xunit;
+using XamarinApp.Models;
+using XamarinApp.Pages;
 using XamarinApp.Pages.Jornada;
 using XamarinApp.Services;
 
@@ -9,23 +12,45 @@ namespace XamarinApp.Tests
 {
     public class WorkDayTests
     {
-        static async Task<NewServicesPage> ServicesPage()
+        static Button Button(Page page, string name) => Start.Field<Button>(page, name);
+
+        static async Task Click(Page page, string button, string handler)
         {
-            var main = await Start.LoggedIn();
-            var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
-            return page;
+            await Start.Until(() => Button(page, button).IsVisible && !Start.Field<bool>(page, "cargando"));
+            Start.Tap(page, handler);
         }
 
         [Fact]
-        public async Task WorkDayStartsRestsAndResumes()
+        public async Task WorkDayStartsRestsAndEndsOnceItsServiceIsDone()
         {
-            var page = await ServicesPage();
+            var main = await Start.LoggedIn("conductor2");
+            var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
             Host.Program.AlertAnswer = true;
             Host.Program.PromptAnswer = "1000";
-            await Start.Until(() => Start.Field<Button>(page, "IniciarJornadaButton").IsVisible);
-            Start.Tap(page, "IniciarJornadaClicked");
+
+            await Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
             await Start.Until(() => AppService.CurrentWorkDay == 1);
-            Assert.Equal(1, (await AppService.getLastWorkDayLog()).Last().Estado);
+            Start.Tap(page, "RefreshView_Refreshing");
+            await Click(page, "IniciarDescansoButton", "IniciarDescansoClicked");
+            await Start.Until(() => AppService.CurrentWorkDay == 3);
+            await Click(page, "FinalizarDescansoButton", "FinalizarDescansoClicked");
+            await Start.Until(() => AppService.CurrentWorkDay == 4);
+            await Start.Until(() => AppService.getLastWorkDayLog().Result[0].Estado == 4);
+
+            // The day ends only once its service is started and finished on its detail page.
+            var service = (await AppService.GetAllServices()).Single();
+            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            await Start.Until(() => page.Navigation.NavigationStack.Last() is NewServicesDetailPage);
+            var detail = (NewServicesDetailPage)page.Navigation.NavigationStack.Last();
+            await Click(detail, "StartServiceButton", "OnStartService");
+            await Start.Until(() => AppService.isServiceStarted(service.Id).Result);
+            await Click(detail, "EndServiceButton", "OnEndService");
+            await Start.Until(() => AppService.isServiceDone(service.Id).Result);
+
+            Start.Tap(page, "RefreshView_Refreshing");
+            await Click(page, "FinalizarJornadaButton", "FinalizarJornadaClicked");
+            await Start.Until(() => Start.App.MainPage is NewLoginPage);
+            Assert.Contains("Jornada Finalizada: La jornada se ha finalizado", Host.Program.Alerts);
         }
     }
 }

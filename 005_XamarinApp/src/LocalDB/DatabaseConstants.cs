@@ -25,7 +25,10 @@ namespace XamarinApp.LocalDB
         {
             get
             {
-                // The path is rebuilt on every read rather than cached.
+                // The path is rebuilt on every read rather than cached; the platform's App.DbRoute
+                // comes first when it set one.
+                if (App.DbRoute != null)
+                    return App.DbRoute;
                 var basePath = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
                 return Path.Combine(basePath, DatabaseFilename);
             }

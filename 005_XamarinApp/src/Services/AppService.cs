@@ -747,7 +747,7 @@ namespace XamarinApp.Services
         /// </summary>
         public static Task pushChangesAndReloadDb2(bool borrar = false, bool logs = true, bool refreshIcon = false, bool servicesOnly = false)
         {
-            return Reload(borrar || servicesOnly, logs && !servicesOnly, () => Sync.getServices(AccessToken));
+            return Reload(borrar, logs && !servicesOnly, () => Sync.getServices(AccessToken));
         }
 
         public static Task pushChangesAndReloadDbProveedor(bool borrar = false, bool logs = false)
@@ -775,18 +775,24 @@ namespace XamarinApp.Services
             {
                 LocalDatabase db = await Db;
                 await pushChanges(db);
-                if (borrar)
+                // borrar replaces the local services, stops and desgloses; so does a served list
+                // that lacks a stored service (another driver or day). Otherwise only the services
+                // not yet stored are added, and those stored keep their local state.
+                var services = await servicios() ?? new List<Service>();
+                var stored = (await db.GetServicesAsync()).Select(s => s.Id).ToList();
+                if (borrar || stored.Any(id => !services.Any(s => s.Id == id)))
                 {
-                    var services = await servicios() ?? new List<Service>();
                     await db.removeAllServicesAsync();
                     await db.removeAllStoppagesAsync();
                     await db.RemoveAllDesglosesAsync();
-                    await db.InsertAllServicesAsync(services);
-                    foreach (var service in services)
-                    {
-                        await db.InsertAllStoppagesAsync(await Sync.getStoppages(AccessToken, service.Id) ?? new List<Stoppage>());
-                        await db.InsertarDesgloses(await Sync.GetDesgloses(AccessToken, service.Id) ?? new List<Desglose>());
-                    }
+                }
+                else
+                    services = services.Where(s => !stored.Contains(s.Id)).ToList();
+                await db.InsertAllServicesAsync(services);
+                foreach (var service in services)
+                {
+                    await db.InsertAllStoppagesAsync(await Sync.getStoppages(AccessToken, service.Id) ?? new List<Stoppage>());
+                    await db.InsertarDesgloses(await Sync.GetDesgloses(AccessToken, service.Id) ?? new List<Desglose>());
                 }
                 if (logs)
                     await LoadLogs(db, dia ?? DateTime.Today);
