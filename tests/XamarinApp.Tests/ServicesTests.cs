@@ -1,0 +1,80 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DevExpress.XamarinForms.CollectionView;
+using Xamarin.Forms;
+using Xunit;
+using XamarinApp.Models;
+using XamarinApp.Pages.Jornada;
+using XamarinApp.Services;
+
+namespace XamarinApp.Tests
+{
+    public class ServicesTests
+    {
+        static NewServicesPage ServicesPage(Pages.MainPage main) => (NewServicesPage)((NavigationPage)main.Detail).RootPage;
+
+        static async Task<List<long>> Listed(NewServicesPage page)
+        {
+            DXCollectionView list = Start.Field<DXCollectionView>(page, "servicesListView");
+            await Start.Until(() => list.ItemsSource != null);
+            return ((IEnumerable<Service>)list.ItemsSource).Select(s => s.Id).ToList();
+        }
+
+        [Fact]
+        public async Task ServicesOfTodayAndOfTomorrowAreListed()
+        {
+            var main = await Start.LoggedIn();
+            Assert.Equal(new[] { 101L, 102L }, await Listed(ServicesPage(main)));
+            Start.Tap(main.Master, "btnManyana_Clicked");
+            await Start.Until(() => AppService.DATOS_DE == 3);
+            Assert.Equal(new[] { 103L }, await Listed(ServicesPage(main)));
+        }
+
+        static async Task Click(Page page, string button, string handler)
+        {
+            await Start.Until(() => Start.Field<Button>(page, button).IsVisible && !Start.Field<bool>(page, "cargando"));
+            Start.Tap(page, handler);
+        }
+
+        static async Task<T> Opened<T>(Page page) where T : Page
+        {
+            await Start.Until(() => page.Navigation.NavigationStack.Last() is T);
+            return (T)page.Navigation.NavigationStack.Last();
+        }
+
+        [Fact]
+        public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
+        {
+            var main = await Start.LoggedIn();
+            var page = ServicesPage(main);
+            Host.Program.AlertAnswer = true;
+            Host.Program.PromptAnswer = "1000";
+            await Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
+            await Start.Until(() => AppService.CurrentWorkDay == 1);
+
+            var service = (await AppService.GetAllServices()).First(s => s.Id == 101);
+            await Start.Until(() => !Start.Field<bool>(page, "cargando"));
+            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            var detail = await Opened<NewServicesDetailPage>(page);
+            await Click(detail, "StartServiceButton", "OnStartService");
+            await Start.Until(() => AppService.isServiceStarted(101).Result);
+            await Start.Until(() => Start.Field<Button>(detail, "EntradasButton").IsVisible && !Start.Field<bool>(detail, "cargando"));
+            Assert.False(Start.Field<Button>(detail, "EndServiceButton").IsVisible);
+
+            foreach (var stop in Start.Field<List<Stoppage>>(detail, "stoppages").Select(s => s.Id).ToList())
+            {
+                await Start.Until(() => !Start.Field<bool>(detail, "cargando"));
+                Start.Tap(detail, "stoppagesListView_Tapped",
+                    new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single(s => s.Id == stop)));
+                var stopPage = await Opened<NewStoppagePage>(detail);
+                await Start.Until(() => !Start.Field<bool>(stopPage, "cargando"));
+                Start.Tap(stopPage, "FinalizarParada_Clicked");
+                await Start.Until(() => detail.Navigation.NavigationStack.Last() == detail);
+            }
+            Assert.True(await AppService.isStoppageDone(1011) && await AppService.isStoppageDone(1012));
+            await Click(detail, "EndServiceButton", "OnEndService");
+            await Start.Until(() => AppService.isServiceDone(101).Result);
+        }
+    }
+}
