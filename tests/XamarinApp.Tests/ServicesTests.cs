@@ -76,5 +76,29 @@ namespace XamarinApp.Tests
             await Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(101).Result);
         }
+    
+        [Fact]
+        public async Task ProveedorStartsItsServiceFinishesItsStopAndEndsIt()
+        {
+            var main = await Start.LoggedIn("proveedor1", proveedor: true);
+            var page = (NewServicesPageProveedor)((NavigationPage)main.Detail).RootPage;
+            Host.Program.AlertAnswer = true;
+            DXCollectionView list = Start.Field<DXCollectionView>(page, "servicesListView");
+            await Start.Until(() => list.ItemsSource != null && !Start.Field<bool>(page, "cargando"));
+            var service = ((IEnumerable<Service>)list.ItemsSource).Single();
+            Assert.Equal(201, service.Id);
+
+            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            var detail = await Opened<NewServicesDetailPageProveedor>(page);
+            await Click(detail, "StartServiceButton", "StartServiceButton_Clicked");
+            await Start.Until(() => AppService.isServiceStarted(201).Result && !Start.Field<bool>(detail, "cargando"));
+            Start.Tap(detail, "stoppagesListView_Tap", new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single()));
+            var stopPage = await Opened<NewStoppagePageProveedor>(detail);
+            await Start.Until(() => !Start.Field<bool>(stopPage, "Cargando"));
+            Start.Tap(stopPage, "FinalizarParadaButton_Clicked");
+            await Start.Until(() => AppService.isStoppageDone(2011).Result && detail.Navigation.NavigationStack.Last() == detail);
+            await Click(detail, "EndServiceButton", "EndServiceButton_Clicked");
+            await Start.Until(() => AppService.isServiceDone(201).Result);
+        }
     }
 }
