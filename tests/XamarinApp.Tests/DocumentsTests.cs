@@ -16,11 +16,6 @@ namespace XamarinApp.Tests
 {
     public class DocumentsTests
     {
-        static async Task<T> Opened<T>(Page page) where T : Page
-        {
-            await Start.Until(() => page.Navigation.NavigationStack.Last() is T);
-            return (T)page.Navigation.NavigationStack.Last();
-        }
 
         /// <summary>The page of a stop, opened from its service (photo and signature share the stop's picture).</summary>
         static async Task<NewStoppagePage> StopPage(long service, long stoppage)
@@ -29,10 +24,10 @@ namespace XamarinApp.Tests
             var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
             await Start.Until(() => Start.Field<List<Service>>(page, "servicios") != null && !Start.Field<bool>(page, "cargando"));
             Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, Start.Field<List<Service>>(page, "servicios").Single(s => s.Id == service)));
-            var detail = await Opened<NewServicesDetailPage>(page);
+            var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Until(() => Start.Field<List<Stoppage>>(detail, "stoppages") != null && !Start.Field<bool>(detail, "cargando"));
             Start.Tap(detail, "stoppagesListView_Tapped", new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single(s => s.Id == stoppage)));
-            var stop = await Opened<NewStoppagePage>(detail);
+            var stop = await Start.Opened<NewStoppagePage>(detail);
             await Start.Until(() => !Start.Field<bool>(stop, "cargando"));
             return stop;
         }
@@ -42,7 +37,7 @@ namespace XamarinApp.Tests
         {
             var stop = await StopPage(101, 1012);
             Start.Tap(stop, "SignButton_Clicked");
-            var sign = await Opened<SignPage>(stop);
+            var sign = await Start.Opened<SignPage>(stop);
             await Start.Until(() => !Start.Field<bool>(sign, "cargando"));
             var line = new Line();
             line.Points.Add(new Point(1, 2));
@@ -58,7 +53,7 @@ namespace XamarinApp.Tests
         {
             var stop = await StopPage(102, 1021);
             Start.Tap(stop, "PhotoButton_Clicked");
-            var photo = await Opened<PhotoPage>(stop);
+            var photo = await Start.Opened<PhotoPage>(stop);
             await Start.Until(() => !Start.Field<bool>(photo, "cargando"));
             Start.Tap(photo, "OnMakePhoto");
             await Start.Until(() => Start.Field<Button>(photo, "abrirCamaraButton").Text == "Guardar Foto");

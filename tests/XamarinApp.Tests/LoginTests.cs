@@ -16,10 +16,10 @@ namespace XamarinApp.Tests
         {
             _ = Start.App;
             Assert.True(await ConnectivityService.IsConnectionAvailableAsync());
-            var ok = await new LoginServiceAPI().authenticate(new LoginRequest { Username = "conductor1", Password = "1234" });
+            var ok = await new LoginServiceAPI().authenticate(new LoginRequest { Username = "001101", Password = "1234" });
             Assert.False(string.IsNullOrEmpty(ok.AccessToken));
-            Assert.Contains("conductor1", ok.JSONConductor, StringComparison.OrdinalIgnoreCase);
-            Assert.Null(await new LoginServiceAPI().authenticate(new LoginRequest { Username = "conductor1", Password = "0000" }));
+            Assert.Contains("001101", ok.JSONConductor, StringComparison.OrdinalIgnoreCase);
+            Assert.Null(await new LoginServiceAPI().authenticate(new LoginRequest { Username = "001101", Password = "0000" }));
         }
 
         static NewLoginPage LoginPage(string user, string password, bool proveedor = false)
@@ -35,7 +35,7 @@ namespace XamarinApp.Tests
         }
 
         [Theory]
-        [InlineData("conductor1", false)]
+        [InlineData("001101", false)]
         [InlineData("proveedor1", true)]
         public async Task LoginPageOpensTheMainPage(string user, bool proveedor)
         {
@@ -48,9 +48,32 @@ namespace XamarinApp.Tests
         {
             Start.Tap(LoginPage("con", "1234"), "Login");
             await Start.Until(() => Host.Program.Alerts.Contains("Error: Debe introducir un usuario válido"));
-            Start.Tap(LoginPage("conductor1", "0000"), "Login");
+            Start.Tap(LoginPage("001101", "0000"), "Login");
             await Start.Until(() => Host.Program.Alerts.Contains("Error: Las credenciales son incorrectas"));
             Assert.IsType<NewLoginPage>(Start.App.MainPage);
+        }
+    
+        [Fact]
+        public async Task OfflineLoginOpensTheStartedDayFromTheLocalDatabase()
+        {
+            var main = await Start.LoggedIn("001103");
+            var page = (Pages.Jornada.NewServicesPage)((NavigationPage)main.Detail).RootPage;
+            Host.Program.AlertAnswer = true;
+            Host.Program.PromptAnswer = "1000";
+            await Start.Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
+            await Start.Until(() => AppService.CurrentWorkDay == 1);
+
+            var server = ConnectivityService.Adress;
+            ConnectivityService.Adress = "http://127.0.0.1:9";
+            try
+            {
+                main = await Start.LoggedIn("001103");
+                Assert.Equal(1, AppService.CurrentWorkDay);
+                Assert.Equal(401, Assert.Single(await AppService.GetAllServices()).Id);
+                Start.Tap(LoginPage("001103", "0000"), "Login");
+                await Start.Until(() => Host.Program.Alerts.Contains("Error: Debe hacer login con conexión"));
+            }
+            finally { ConnectivityService.Adress = server; }
         }
     }
 }

@@ -31,17 +31,7 @@ namespace XamarinApp.Tests
             Assert.Equal(new[] { 103L }, await Listed(ServicesPage(main)));
         }
 
-        static async Task Click(Page page, string button, string handler)
-        {
-            await Start.Until(() => Start.Field<Button>(page, button).IsVisible && !Start.Field<bool>(page, "cargando"));
-            Start.Tap(page, handler);
-        }
 
-        static async Task<T> Opened<T>(Page page) where T : Page
-        {
-            await Start.Until(() => page.Navigation.NavigationStack.Last() is T);
-            return (T)page.Navigation.NavigationStack.Last();
-        }
 
         [Fact]
         public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
@@ -50,14 +40,14 @@ namespace XamarinApp.Tests
             var page = ServicesPage(main);
             Host.Program.AlertAnswer = true;
             Host.Program.PromptAnswer = "1000";
-            await Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
+            await Start.Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
             await Start.Until(() => AppService.CurrentWorkDay == 1);
 
             var service = (await AppService.GetAllServices()).First(s => s.Id == 101);
             await Start.Until(() => !Start.Field<bool>(page, "cargando"));
             Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
-            var detail = await Opened<NewServicesDetailPage>(page);
-            await Click(detail, "StartServiceButton", "OnStartService");
+            var detail = await Start.Opened<NewServicesDetailPage>(page);
+            await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Until(() => AppService.isServiceStarted(101).Result);
             await Start.Until(() => Start.Field<Button>(detail, "EntradasButton").IsVisible && !Start.Field<bool>(detail, "cargando"));
             Assert.False(Start.Field<Button>(detail, "EndServiceButton").IsVisible);
@@ -67,13 +57,13 @@ namespace XamarinApp.Tests
                 await Start.Until(() => !Start.Field<bool>(detail, "cargando"));
                 Start.Tap(detail, "stoppagesListView_Tapped",
                     new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single(s => s.Id == stop)));
-                var stopPage = await Opened<NewStoppagePage>(detail);
+                var stopPage = await Start.Opened<NewStoppagePage>(detail);
                 await Start.Until(() => !Start.Field<bool>(stopPage, "cargando"));
                 Start.Tap(stopPage, "FinalizarParada_Clicked");
                 await Start.Until(() => detail.Navigation.NavigationStack.Last() == detail);
             }
             Assert.True(await AppService.isStoppageDone(1011) && await AppService.isStoppageDone(1012));
-            await Click(detail, "EndServiceButton", "OnEndService");
+            await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(101).Result);
         }
     
@@ -89,15 +79,15 @@ namespace XamarinApp.Tests
             Assert.Equal(201, service.Id);
 
             Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
-            var detail = await Opened<NewServicesDetailPageProveedor>(page);
-            await Click(detail, "StartServiceButton", "StartServiceButton_Clicked");
+            var detail = await Start.Opened<NewServicesDetailPageProveedor>(page);
+            await Start.Click(detail, "StartServiceButton", "StartServiceButton_Clicked");
             await Start.Until(() => AppService.isServiceStarted(201).Result && !Start.Field<bool>(detail, "cargando"));
             Start.Tap(detail, "stoppagesListView_Tap", new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single()));
-            var stopPage = await Opened<NewStoppagePageProveedor>(detail);
+            var stopPage = await Start.Opened<NewStoppagePageProveedor>(detail);
             await Start.Until(() => !Start.Field<bool>(stopPage, "Cargando"));
             Start.Tap(stopPage, "FinalizarParadaButton_Clicked");
             await Start.Until(() => AppService.isStoppageDone(2011).Result && detail.Navigation.NavigationStack.Last() == detail);
-            await Click(detail, "EndServiceButton", "EndServiceButton_Clicked");
+            await Start.Click(detail, "EndServiceButton", "EndServiceButton_Clicked");
             await Start.Until(() => AppService.isServiceDone(201).Result);
         }
     }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -41,7 +42,7 @@ namespace XamarinApp.Tests
         public static App App => started.Value;
 
         /// <summary>Logs the driver (or the proveedor) in through the login page: the main page is shown.</summary>
-        public static async Task<Pages.MainPage> LoggedIn(string user = "conductor1", bool proveedor = false)
+        public static async Task<Pages.MainPage> LoggedIn(string user = "001101", bool proveedor = false)
         {
             var app = App;
             var login = new Pages.NewLoginPage();
@@ -63,6 +64,20 @@ namespace XamarinApp.Tests
         /// <summary>A named element of a page, whether its view is XAML or built in code.</summary>
         public static T Field<T>(object page, string name) =>
             (T)page.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(page);
+
+        /// <summary>Clicks a page's button once it shows and the page is not loading.</summary>
+        public static async Task Click(Page page, string button, string handler)
+        {
+            await Until(() => Field<Button>(page, button).IsVisible && !Field<bool>(page, "cargando"));
+            Tap(page, handler);
+        }
+
+        /// <summary>The page that a page's navigation has opened on top.</summary>
+        public static async Task<T> Opened<T>(Page page) where T : Page
+        {
+            await Until(() => page.Navigation.NavigationStack.Last() is T);
+            return (T)page.Navigation.NavigationStack.Last();
+        }
 
         /// <summary>Waits until the condition holds (the app's handlers are async void).</summary>
         public static async Task Until(Func<bool> condition, int seconds = 20)

@@ -12,28 +12,20 @@ namespace XamarinApp.Tests
 {
     public class WorkDayTests
     {
-        static Button Button(Page page, string name) => Start.Field<Button>(page, name);
-
-        static async Task Click(Page page, string button, string handler)
-        {
-            await Start.Until(() => Button(page, button).IsVisible && !Start.Field<bool>(page, "cargando"));
-            Start.Tap(page, handler);
-        }
-
         [Fact]
         public async Task WorkDayStartsRestsAndEndsOnceItsServiceIsDone()
         {
-            var main = await Start.LoggedIn("conductor2");
+            var main = await Start.LoggedIn("001102");
             var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
             Host.Program.AlertAnswer = true;
             Host.Program.PromptAnswer = "1000";
 
-            await Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
+            await Start.Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
             await Start.Until(() => AppService.CurrentWorkDay == 1);
             Start.Tap(page, "RefreshView_Refreshing");
-            await Click(page, "IniciarDescansoButton", "IniciarDescansoClicked");
+            await Start.Click(page, "IniciarDescansoButton", "IniciarDescansoClicked");
             await Start.Until(() => AppService.CurrentWorkDay == 3);
-            await Click(page, "FinalizarDescansoButton", "FinalizarDescansoClicked");
+            await Start.Click(page, "FinalizarDescansoButton", "FinalizarDescansoClicked");
             await Start.Until(() => AppService.CurrentWorkDay == 4);
             await Start.Until(() => AppService.getLastWorkDayLog().Result[0].Estado == 4);
 
@@ -42,13 +34,13 @@ namespace XamarinApp.Tests
             Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
             await Start.Until(() => page.Navigation.NavigationStack.Last() is NewServicesDetailPage);
             var detail = (NewServicesDetailPage)page.Navigation.NavigationStack.Last();
-            await Click(detail, "StartServiceButton", "OnStartService");
+            await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Until(() => AppService.isServiceStarted(service.Id).Result);
-            await Click(detail, "EndServiceButton", "OnEndService");
+            await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(service.Id).Result);
 
             Start.Tap(page, "RefreshView_Refreshing");
-            await Click(page, "FinalizarJornadaButton", "FinalizarJornadaClicked");
+            await Start.Click(page, "FinalizarJornadaButton", "FinalizarJornadaClicked");
             await Start.Until(() => Start.App.MainPage is NewLoginPage);
             Assert.Contains("Jornada Finalizada: La jornada se ha finalizado", Host.Program.Alerts);
         }
