@@ -278,6 +278,18 @@ app.MapGet("/api/report/getAdjuntosParte/{Parte}", (string Parte) =>
     var adjuntos = PorParte(Parte)?["Adjuntos"] as JsonArray;
     return adjuntos == null || adjuntos.Count == 0 ? Results.NotFound() : Results.Json(Pdf(adjuntos.Select(Txt)));
 });
+// The day's control sheet: the driver's work-day logs and HMD register of that day.
+app.MapGet("/api/report/getHojaControl/{fechaJornada}", (string fechaJornada, HttpContext c) =>
+{
+    var dia = Fecha(fechaJornada);
+    string[] estados = { "", "Inicio de jornada", "Fin de jornada", "Inicio de descanso", "Fin de descanso" };
+    var lineas = new List<string> { $"Hoja de control {dia:dd/MM/yyyy}", $"Conductor: {S(U(c), "Nombre")} {S(U(c), "Apellidos")} ({S(U(c), "Codigo")})", "" };
+    lineas.AddRange(T("WorkDays").Where(w => L(w, "IdConductor") == Me(c) && D(w, "FechaHora").Date == dia)
+        .Select(w => $"{D(w, "FechaHora"):HH:mm} {estados.ElementAtOrDefault((int)L(w, "Estado"))}"));
+    foreach (var h in RegistrosHMD(c, d => d == dia))
+        lineas.Add($"Maletas {L(h, "Maletas")}  Dietas {L(h, "Dietas")}  Bicicletas {L(h, "Bicicletas")}  Mantenimiento {L(h, "MinutosMantenimiento")} min");
+    return Results.Json(Pdf(lineas));
+});
 
 Console.WriteLine($"Servidor de pruebas en http://127.0.0.1:{port}");
 app.Run();

@@ -56,18 +56,12 @@ namespace XamarinApp.Tests
         [Fact]
         public async Task OfflineLoginOpensTheStartedDayFromTheLocalDatabase()
         {
-            var main = await Start.LoggedIn("001103");
-            var page = (Pages.Jornada.NewServicesPage)((NavigationPage)main.Detail).RootPage;
-            Host.Program.AlertAnswer = true;
-            Host.Program.PromptAnswer = "1000";
-            await Start.Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
-            await Start.Until(() => AppService.CurrentWorkDay == 1);
-
+            await Start.DayStarted("001103");
             var server = ConnectivityService.Adress;
             ConnectivityService.Adress = "http://127.0.0.1:9";
             try
             {
-                main = await Start.LoggedIn("001103");
+                await Start.LoggedIn("001103");
                 Assert.Equal(1, AppService.CurrentWorkDay);
                 Assert.Equal(401, Assert.Single(await AppService.GetAllServices()).Id);
                 Start.Tap(LoginPage("001103", "0000"), "Login");

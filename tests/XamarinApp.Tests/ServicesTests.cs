@@ -36,15 +36,8 @@ namespace XamarinApp.Tests
         [Fact]
         public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
         {
-            var main = await Start.LoggedIn();
-            var page = ServicesPage(main);
-            Host.Program.AlertAnswer = true;
-            Host.Program.PromptAnswer = "1000";
-            await Start.Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
-            await Start.Until(() => AppService.CurrentWorkDay == 1);
-
+            var page = await Start.DayStarted();
             var service = (await AppService.GetAllServices()).First(s => s.Id == 101);
-            await Start.Until(() => !Start.Field<bool>(page, "cargando"));
             Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Click(detail, "StartServiceButton", "OnStartService");

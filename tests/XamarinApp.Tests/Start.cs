@@ -56,10 +56,27 @@ namespace XamarinApp.Tests
             return (Pages.MainPage)App.MainPage;
         }
 
+        /// <summary>Logs the driver in and starts the work day on the services page, unless it is on.</summary>
+        public static async Task<Pages.Jornada.NewServicesPage> DayStarted(string user = "001101")
+        {
+            var main = await LoggedIn(user);
+            var page = (Pages.Jornada.NewServicesPage)((NavigationPage)main.Detail).RootPage;
+            Host.Program.AlertAnswer = true;
+            Host.Program.PromptAnswer = "1000";
+            await Until(() => Field<object>(page, "servicios") != null && !Field<bool>(page, "cargando"));
+            if (Services.AppService.CurrentWorkDay != 1)
+            {
+                await Click(page, "IniciarJornadaButton", "IniciarJornadaClicked");
+                await Until(() => Services.AppService.CurrentWorkDay == 1);
+            }
+            await Until(() => !Field<bool>(page, "cargando"));
+            return page;
+        }
+
         /// <summary>Runs a page's event handler as a tap or click does.</summary>
-        public static void Tap(object page, string handler, EventArgs args = null) =>
+        public static void Tap(object page, string handler, EventArgs args = null, object sender = null) =>
             page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(page, new object[] { page, args ?? EventArgs.Empty });
+                .Invoke(page, new object[] { sender ?? page, args ?? EventArgs.Empty });
 
         /// <summary>A named element of a page, whether its view is XAML or built in code.</summary>
         public static T Field<T>(object page, string name) =>

@@ -7,6 +7,7 @@
  */
 using Newtonsoft.Json;
 using System;
+using Refit;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
@@ -409,12 +410,14 @@ namespace XamarinApp.Services
             }
         }
 
-        /// <summary>The suitcases of today's work day, from its HMD totals.</summary>
+        /// <summary>The suitcases of today's work day, from its HMD totals; 0 while it has none (404).</summary>
         public static async Task<long> GetMaletas()
         {
             var services = await GetAllServices();
             DateTime fecha = services.Count > 0 ? services[0].FechaEstructura : DateTime.Today;
-            var hmd = await GetHMD(fecha);
+            Dictionary<string, string> hmd;
+            try { hmd = await GetHMD(fecha); }
+            catch (ApiException ex) when (ex.StatusCode == System.Net.HttpStatusCode.NotFound) { return 0; }
             return hmd != null && hmd.TryGetValue("TotalMaletas", out string maletas) ? Utils.General.ConvertObject(maletas, 0L) : 0;
         }
 
