@@ -147,7 +147,7 @@ app.MapPost("/api/services/RegistrarNuevaAveria", async (HttpRequest r) =>
 });
 app.MapGet("/api/services/GetAveriasByVehiculo", (long IdVehiculo) => Results.Json(T("Averias").Where(a => L(a, "IdVehiculo") == IdVehiculo).ToList()));
 
-// HMD: the day's last register as text values, and the month's totals.
+// HMD: the day's last register as text values under the model's names, and the month's totals.
 app.MapGet("/api/services/hmd/historico", (string fecha, HttpContext c) =>
 {
     var mes = Fecha(fecha);
@@ -158,7 +158,7 @@ app.MapGet("/api/services/hmd/{fecha}", (string fecha, HttpContext c) =>
 {
     var dia = RegistrosHMD(c, d => d == Fecha(fecha));
     if (dia.Count == 0) return Results.NotFound();
-    var valores = dia[0].ToDictionary(p => p.Key, p => Txt(p.Value));
+    var valores = dia[0].ToDictionary(p => char.ToUpperInvariant(p.Key[0]) + p.Key[1..], p => Txt(p.Value));
     foreach (var (k, v) in TotalesHMD(c, dia)) valores[k] = v;
     return Results.Json(valores);
 });

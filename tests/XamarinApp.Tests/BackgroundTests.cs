@@ -12,7 +12,7 @@ namespace XamarinApp.Tests
     public class BackgroundTests
     {
         /// <summary>The periodic tasks the app has registered with the background service.</summary>
-        static List<IPeriodicTask> Registered() =>
+        internal static List<IPeriodicTask> Registered() =>
             ((List<Func<IPeriodicTask>>)typeof(BackgroundAggregatorService).GetField("factories", BindingFlags.Instance | BindingFlags.NonPublic)
                 .GetValue(BackgroundAggregatorService.Instance)).Select(f => f()).ToList();
 
