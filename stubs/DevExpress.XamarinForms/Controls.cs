@@ -10,6 +10,16 @@ using Xamarin.Forms;
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/xamarin/2014/forms", "DevExpress.XamarinForms.Core")]
 
 namespace DevExpress.XamarinForms.Core { }
+namespace DevExpress.XamarinForms.Core.Themes
+{
+    /// <summary>A control part that redraws itself when the theme changes.</summary>
+    public interface IThemeChangingHandler { void OnThemeChanged(); }
+}
+namespace DevExpress.XamarinForms.Core.Utils
+{
+    /// <summary>The platform's answer to whether the caller runs on the UI thread.</summary>
+    public interface IPlatformThreadUtilsService { bool IsMainThread { get; } }
+}
 namespace DevExpress.XamarinForms.Core.Native { }
 
 namespace DevExpress.XamarinForms.Layout
@@ -25,7 +35,14 @@ namespace DevExpress.XamarinForms.CollectionView
     public static class Initializer
     {
         public static bool IsInitialized { get; private set; }
-        public static void Init() => IsInitialized = true;
+
+        /// <summary>Loads the CollectionView's platform part (its native list and renderer), where the head has one.</summary>
+        public static void Init()
+        {
+            try { System.Reflection.Assembly.Load("DevExpress.XamarinForms.CollectionView.Android"); }
+            catch (System.IO.FileNotFoundException) { }
+            IsInitialized = true;
+        }
     }
 
     public enum DataSortOrder { None, Ascending, Descending }
@@ -55,7 +72,8 @@ namespace DevExpress.XamarinForms.CollectionView
     public class ItemEventArgs : EventArgs { public object Item { get; set; } }
     public class ItemAllowEventArgs : ItemEventArgs { public bool Allow { get; set; } = true; }
 
-    public class DXCollectionView : View
+    /// <summary>Hands its items, taps and moves to the native list (002's IListViewDataAdapter).</summary>
+    public class DXCollectionView : View, Internal.IListViewDataAdapter
     {
         public static readonly BindableProperty ItemsSourceProperty =
             BindableProperty.Create(nameof(ItemsSource), typeof(object), typeof(DXCollectionView));
@@ -96,6 +114,12 @@ namespace DevExpress.XamarinForms.CollectionView
             var items = ItemsSource as IList;
             DropItem?.Invoke(this, new DropItemEventArgs(items?[dragIndex], items?[dropIndex]));
         }
+
+        object Internal.IListViewDataAdapter.GetItemByVisibleIndex(int index) => (ItemsSource as IList)?[index];
+        object Internal.IListViewDataAdapter.GetInfo(int index) => (ItemsSource as IList)?[index];
+        Internal.DataItemType Internal.IListViewDataAdapter.GetItemType(int index) => Internal.DataItemType.DataItem;
+        void Internal.IListViewDataAdapter.ItemTap(int index) => RaiseTap(index);
+        void Internal.IListViewDataAdapter.MoveItem(int sourceIndex, int targetIndex) => RaiseDropItem(sourceIndex, targetIndex);
     }
 
     public class SwipeItemTapEventArgs : EventArgs

@@ -20,6 +20,9 @@ namespace Host
         public static bool AlertAnswer;
         public static string PromptAnswer;
         static bool ready;
+        static readonly Android.Content.Context context = new Android.Content.Context();
+        /// <summary>The native renderer of each shown element that has one.</summary>
+        public static readonly Dictionary<Element, object> Renderers = new Dictionary<Element, object>();
 
         /// <summary>What MainActivity.OnCreate does: Forms.Init, LoadApplication(new App()), OnStart.</summary>
         public static App Start(string server = null)
@@ -59,6 +62,9 @@ namespace Host
             App.DbRoute = Path.Combine(FileService.Folder, "local.sqlite");
             var app = new App();
             Application.Current = app;
+            // Forms.Init's registrar: the renderers that the loaded assemblies export (App's
+            // Initializer.Init has loaded the CollectionView's).
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             // What the renderers do: every element shown is enabled on the platform (so pending
             // alerts go out); the shown page appears, with a flyout's menu and detail and a
             // navigation page's pushed pages, and the page it replaces disappears.
@@ -69,6 +75,12 @@ namespace Host
                 {
                     if (e is VisualElement v) v.IsPlatformEnabled = true;
                     if (!hooked.Add(e)) continue;
+                    var renderer = Registrar.Registered.GetHandlerType(e.GetType());
+                    if (renderer != null)
+                    {
+                        Renderers[e] = Activator.CreateInstance(renderer, context);
+                        renderer.GetMethod("SetElement").Invoke(Renderers[e], new object[] { e });
+                    }
                     if (e is NavigationPage n)
                     {
                         n.Pushed += (s, a) => { n.Navigation.NavigationStack.Reverse().Skip(1).FirstOrDefault()?.SendDisappearing(); a.Page.SendAppearing(); };

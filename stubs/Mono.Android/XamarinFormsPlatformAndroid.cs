@@ -21,8 +21,20 @@ namespace Xamarin.Forms.Platform.Android
     {
         protected ViewRenderer(Context context) : base(context) { }
 
-        public TView Element { get; }
+        public TView Element { get; private set; }
         public TNativeView Control { get; private set; }
+
+        /// <summary>What the platform does when it shows an element: attach it and follow its changes.</summary>
+        public void SetElement(TView element)
+        {
+            var old = Element;
+            if (old != null) old.PropertyChanged -= ElementPropertyChanged;
+            Element = element;
+            element.PropertyChanged += ElementPropertyChanged;
+            OnElementChanged(new ElementChangedEventArgs<TView>(old, element));
+        }
+
+        void ElementPropertyChanged(object sender, PropertyChangedEventArgs e) => OnElementPropertyChanged(sender, e);
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TView> e) { }
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e) { }
@@ -72,5 +84,15 @@ namespace Xamarin.Forms.Platform.Android
     {
         /// <summary>The app has no packaged drawables here.</summary>
         public static Drawable GetDrawable(Context context, string name) => null;
+    }
+}
+
+namespace Xamarin.Forms
+{
+    /// <summary>Names the renderer of a Forms view; the platform's registrar reads it.</summary>
+    [System.AttributeUsage(System.AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(System.Type handler, System.Type target) : base(handler, target) { }
     }
 }

@@ -18,7 +18,7 @@ namespace XamarinApp.Tests
         {
             DXCollectionView list = Start.Field<DXCollectionView>(page, "servicesListView");
             await Start.Until(() => list.ItemsSource != null);
-            return ((IEnumerable<Service>)list.ItemsSource).Select(s => s.Id).ToList();
+            return Start.Native(list).Rows.Cast<Service>().Select(s => s.Id).ToList();
         }
 
         [Fact]
@@ -37,8 +37,8 @@ namespace XamarinApp.Tests
         public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
         {
             var page = await Start.DayStarted();
-            var service = (await AppService.GetAllServices()).First(s => s.Id == 101);
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            var rows = Start.Native(Start.Field<DXCollectionView>(page, "servicesListView"));
+            rows.PerformItemClick(rows.Rows.Cast<Service>().ToList().FindIndex(s => s.Id == 101));
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Until(() => AppService.isServiceStarted(101).Result);

@@ -73,6 +73,10 @@ namespace XamarinApp.Tests
             return page;
         }
 
+        /// <summary>The native list that the platform shows for a DXCollectionView.</summary>
+        public static DevExpress.XamarinForms.CollectionView.Android.NativeCollectionView Native(DevExpress.XamarinForms.CollectionView.DXCollectionView list) =>
+            ((DevExpress.XamarinForms.CollectionView.Android.CollectionViewRenderer)Host.Program.Renderers[list]).Control;
+
         /// <summary>Runs a page's event handler as a tap or click does.</summary>
         public static void Tap(object page, string handler, EventArgs args = null, object sender = null) =>
             page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
