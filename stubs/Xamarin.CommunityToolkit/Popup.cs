@@ -20,6 +20,8 @@ namespace Xamarin.CommunityToolkit.UI.Views
         public Size Size { get; set; }
         public bool IsLightDismissEnabled { get; set; } = true;
         public bool IsOpen { get; internal set; }
+        /// <summary>The popups shown, newest last, as the host would draw them.</summary>
+        public static readonly List<Popup> Shown = new List<Popup>();
         public Task<object> Result => result.Task;
 
         public event EventHandler<object> Dismissed;
@@ -76,11 +78,13 @@ namespace Xamarin.CommunityToolkit.Extensions
         public static void ShowPopup(this INavigation navigation, Popup popup)
         {
             popup.IsOpen = true;
+            Popup.Shown.Add(popup);
         }
 
         public static Task<object> ShowPopupAsync(this INavigation navigation, Popup popup)
         {
             popup.IsOpen = true;
+            Popup.Shown.Add(popup);
             return popup.Result;
         }
 

@@ -83,5 +83,24 @@ namespace XamarinApp.Tests
             await Start.Click(detail, "EndServiceButton", "EndServiceButton_Clicked");
             await Start.Until(() => AppService.isServiceDone(201).Result);
         }
+
+        [Fact]
+        public async Task ParkingSpotOfAStartedEntryServiceIsSavedAndSent()
+        {
+            var page = await Start.DayStarted("001103");
+            var rows = Start.Native(Start.Field<DXCollectionView>(page, "servicesListView"));
+            rows.PerformItemClick(rows.Rows.Cast<Service>().ToList().FindIndex(s => s.Id == 401));
+            var detail = await Start.Opened<NewServicesDetailPage>(page);
+            if (!await AppService.isServiceStarted(401))
+                await Start.Click(detail, "StartServiceButton", "OnStartService");
+            await Start.Click(detail, "SetParkingButton", "OnParking");
+            await Start.Until(() => Xamarin.CommunityToolkit.UI.Views.Popup.Shown.LastOrDefault() is Pages.PopUps.ParkingPopup p && p.IsOpen);
+            var popup = (Pages.PopUps.ParkingPopup)Xamarin.CommunityToolkit.UI.Views.Popup.Shown.Last();
+            popup.FindByName<Editor>("DarsenaEntry").Text = "3";
+            popup.FindByName<Editor>("PlazaEntry").Text = "12";
+            Start.Tap(popup, "GuardarButton");
+            var db = await LocalDB.LocalDatabase.Instance;
+            await Start.Until(() => db.GetPlazaParking("P-401").Result?.PlazaParking == "D-3 P-12" && db.GetPlazaParkingNotSynced().Result.Count == 0);
+        }
     }
 }
