@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using Xamarin.Forms;
 
 [assembly: XmlnsDefinition("http://schemas.devexpress.com/xamarin/2014/forms/collectionview", "DevExpress.XamarinForms.CollectionView")]
@@ -95,28 +96,31 @@ namespace DevExpress.XamarinForms.CollectionView
         public event CollectionViewGestureEventHandler Tap;
         public event EventHandler<DropItemEventArgs> DropItem;
 
+        /// <summary>The items in their order, whether the source is a list or only enumerable.</summary>
+        IList Items => ItemsSource as IList ?? (ItemsSource as IEnumerable)?.Cast<object>().ToList();
+
         public void RaisePullToRefresh() => PullToRefresh?.Invoke(this, EventArgs.Empty);
 
         public void RaiseTap(int index)
         {
-            var item = (ItemsSource as IList)?[index];
+            var item = Items?[index];
             Tap?.Invoke(this, new CollectionViewGestureEventArgs(index, item));
         }
 
-        public int FindItemHandle(object item) => (ItemsSource as IList)?.IndexOf(item) ?? -1;
-        public int ItemCount => (ItemsSource as IList)?.Count ?? 0;
+        public int FindItemHandle(object item) => Items?.IndexOf(item) ?? -1;
+        public int ItemCount => Items?.Count ?? 0;
 
         // Nothing is drawn here, so there is nothing to scroll.
         public void ScrollTo(int itemHandle) { }
 
         public void RaiseDropItem(int dragIndex, int dropIndex)
         {
-            var items = ItemsSource as IList;
+            var items = Items;
             DropItem?.Invoke(this, new DropItemEventArgs(items?[dragIndex], items?[dropIndex]));
         }
 
-        object Internal.IListViewDataAdapter.GetItemByVisibleIndex(int index) => (ItemsSource as IList)?[index];
-        object Internal.IListViewDataAdapter.GetInfo(int index) => (ItemsSource as IList)?[index];
+        object Internal.IListViewDataAdapter.GetItemByVisibleIndex(int index) => Items?[index];
+        object Internal.IListViewDataAdapter.GetInfo(int index) => Items?[index];
         Internal.DataItemType Internal.IListViewDataAdapter.GetItemType(int index) => Internal.DataItemType.DataItem;
         void Internal.IListViewDataAdapter.ItemTap(int index) => RaiseTap(index);
         void Internal.IListViewDataAdapter.MoveItem(int sourceIndex, int targetIndex) => RaiseDropItem(sourceIndex, targetIndex);

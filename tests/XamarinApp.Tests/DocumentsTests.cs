@@ -23,10 +23,10 @@ namespace XamarinApp.Tests
             var main = await Start.LoggedIn();
             var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
             await Start.Until(() => Start.Field<List<Service>>(page, "servicios") != null && !Start.Field<bool>(page, "cargando"));
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, Start.Field<List<Service>>(page, "servicios").Single(s => s.Id == service)));
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == service);
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Until(() => Start.Field<List<Stoppage>>(detail, "stoppages") != null && !Start.Field<bool>(detail, "cargando"));
-            Start.Tap(detail, "stoppagesListView_Tapped", new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single(s => s.Id == stoppage)));
+            await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => s.Id == stoppage);
             var stop = await Start.Opened<NewStoppagePage>(detail);
             await Start.Until(() => !Start.Field<bool>(stop, "cargando"));
             return stop;

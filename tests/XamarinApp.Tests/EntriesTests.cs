@@ -15,7 +15,7 @@ namespace XamarinApp.Tests
         public async Task EntryOfABookingIsConfirmedAndRegistered()
         {
             var page = await Start.DayStarted();
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, (await AppService.GetAllServices()).Single(s => s.Id == 102)));
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == 102);
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             if (!await AppService.isServiceStarted(102))
                 await Start.Click(detail, "StartServiceButton", "OnStartService");

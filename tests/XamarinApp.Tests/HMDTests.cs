@@ -16,7 +16,7 @@ namespace XamarinApp.Tests
         public async Task BeldeLixFormEndsTheDayAndItsHMDIsShownForThatDay()
         {
             var page = await Start.DayStarted("002201");
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, (await AppService.GetAllServices()).Single()));
+            await Start.TapRow<Models.Service>(page, "servicesListView", s => true);
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Click(detail, "EndServiceButton", "OnEndService");

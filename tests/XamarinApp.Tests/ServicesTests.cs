@@ -47,9 +47,7 @@ namespace XamarinApp.Tests
 
             foreach (var stop in Start.Field<List<Stoppage>>(detail, "stoppages").Select(s => s.Id).ToList())
             {
-                await Start.Until(() => !Start.Field<bool>(detail, "cargando"));
-                Start.Tap(detail, "stoppagesListView_Tapped",
-                    new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single(s => s.Id == stop)));
+                await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => s.Id == stop);
                 var stopPage = await Start.Opened<NewStoppagePage>(detail);
                 await Start.Until(() => !Start.Field<bool>(stopPage, "cargando"));
                 Start.Tap(stopPage, "FinalizarParada_Clicked");
@@ -71,11 +69,11 @@ namespace XamarinApp.Tests
             var service = ((IEnumerable<Service>)list.ItemsSource).Single();
             Assert.Equal(201, service.Id);
 
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == service.Id);
             var detail = await Start.Opened<NewServicesDetailPageProveedor>(page);
             await Start.Click(detail, "StartServiceButton", "StartServiceButton_Clicked");
             await Start.Until(() => AppService.isServiceStarted(201).Result && !Start.Field<bool>(detail, "cargando"));
-            Start.Tap(detail, "stoppagesListView_Tap", new CollectionViewGestureEventArgs(0, Start.Field<List<Stoppage>>(detail, "stoppages").Single()));
+            await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => true);
             var stopPage = await Start.Opened<NewStoppagePageProveedor>(detail);
             await Start.Until(() => !Start.Field<bool>(stopPage, "Cargando"));
             Start.Tap(stopPage, "FinalizarParadaButton_Clicked");
@@ -87,11 +85,10 @@ namespace XamarinApp.Tests
         [Fact]
         public async Task ParkingSpotOfAStartedEntryServiceIsSavedAndSent()
         {
-            var page = await Start.DayStarted("001103");
-            var rows = Start.Native(Start.Field<DXCollectionView>(page, "servicesListView"));
-            rows.PerformItemClick(rows.Rows.Cast<Service>().ToList().FindIndex(s => s.Id == 401));
+            var page = await Start.DayStarted();
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == 102);
             var detail = await Start.Opened<NewServicesDetailPage>(page);
-            if (!await AppService.isServiceStarted(401))
+            if (!await AppService.isServiceStarted(102))
                 await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Click(detail, "SetParkingButton", "OnParking");
             await Start.Until(() => Xamarin.CommunityToolkit.UI.Views.Popup.Shown.LastOrDefault() is Pages.PopUps.ParkingPopup p && p.IsOpen);
@@ -100,7 +97,7 @@ namespace XamarinApp.Tests
             popup.FindByName<Editor>("PlazaEntry").Text = "12";
             Start.Tap(popup, "GuardarButton");
             var db = await LocalDB.LocalDatabase.Instance;
-            await Start.Until(() => db.GetPlazaParking("P-401").Result?.PlazaParking == "D-3 P-12" && db.GetPlazaParkingNotSynced().Result.Count == 0);
+            await Start.Until(() => db.GetPlazaParking("P-102").Result?.PlazaParking == "D-3 P-12" && db.GetPlazaParkingNotSynced().Result.Count == 0);
         }
     }
 }

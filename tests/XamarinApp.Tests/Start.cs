@@ -77,6 +77,14 @@ namespace XamarinApp.Tests
         public static DevExpress.XamarinForms.CollectionView.Android.NativeCollectionView Native(DevExpress.XamarinForms.CollectionView.DXCollectionView list) =>
             ((DevExpress.XamarinForms.CollectionView.Android.CollectionViewRenderer)Host.Program.Renderers[list]).Control;
 
+        /// <summary>Taps the row of a page's list that shows the item the condition picks, once it is shown.</summary>
+        public static async Task TapRow<T>(Page page, string list, Func<T, bool> item)
+        {
+            var rows = Native(Field<DevExpress.XamarinForms.CollectionView.DXCollectionView>(page, list));
+            await Until(() => rows.Rows.OfType<T>().Any(item) && !Field<bool>(page, "cargando"));
+            rows.PerformItemClick(rows.Rows.ToList().FindIndex(r => r is T t && item(t)));
+        }
+
         /// <summary>Runs a page's event handler as a tap or click does.</summary>
         public static void Tap(object page, string handler, EventArgs args = null, object sender = null) =>
             page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)

@@ -31,7 +31,7 @@ namespace XamarinApp.Tests
 
             // The day ends only once its service is started and finished on its detail page.
             var service = (await AppService.GetAllServices()).Single();
-            Start.Tap(page, "servicesListView_Tap", new CollectionViewGestureEventArgs(0, service));
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == service.Id);
             await Start.Until(() => page.Navigation.NavigationStack.Last() is NewServicesDetailPage);
             var detail = (NewServicesDetailPage)page.Navigation.NavigationStack.Last();
             await Start.Click(detail, "StartServiceButton", "OnStartService");
