@@ -145,6 +145,14 @@ namespace DevExpress.XamarinForms.CollectionView
         public View ItemView { get => Content; set => Content = value; }
         public IList<SwipeItem> StartSwipeItems { get; } = new List<SwipeItem>();
         public IList<SwipeItem> EndSwipeItems { get; } = new List<SwipeItem>();
+
+        /// <summary>The swipe items take the row's BindingContext, as the row's view does.</summary>
+        protected override void OnBindingContextChanged()
+        {
+            base.OnBindingContextChanged();
+            foreach (var item in StartSwipeItems.Concat(EndSwipeItems))
+                SetInheritedBindingContext(item, BindingContext);
+        }
     }
 }
 

@@ -99,13 +99,18 @@ namespace Host
                 page.SendAppearing();
                 if (page is FlyoutPage f) { f.Flyout.SendAppearing(); f.Detail.SendAppearing(); }
             }
+            void Disappear(Page page)
+            {
+                page?.SendDisappearing();
+                if (page is FlyoutPage f) { f.Flyout.SendDisappearing(); f.Detail.SendDisappearing(); }
+            }
             Page shown = app.MainPage;
             app.DescendantAdded += (s, e) => Shown(e.Element);
             app.ModalPushed += (s, e) => { Shown(e.Modal); e.Modal.SendAppearing(); };
             app.PropertyChanged += (s, e) =>
             {
                 if (e.PropertyName != nameof(Application.MainPage) || app.MainPage == shown) return;
-                shown?.SendDisappearing();
+                Disappear(shown);
                 shown = app.MainPage;
                 Shown(shown);
                 Appear(shown);

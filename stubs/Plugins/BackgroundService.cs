@@ -17,19 +17,15 @@ namespace Matcha.BackgroundService
     {
         public static BackgroundAggregatorService Instance { get; } = new BackgroundAggregatorService();
 
-        readonly List<Func<IPeriodicTask>> factories = new List<Func<IPeriodicTask>>();
+        /// <summary>One task of each type: a type already added is not added again.</summary>
+        readonly Dictionary<Type, Func<IPeriodicTask>> factories = new Dictionary<Type, Func<IPeriodicTask>>();
         readonly List<Timer> timers = new List<Timer>();
 
         public static bool IsRunning => Instance.timers.Count > 0;
 
-        public static void Add(Func<IPeriodicTask> factory)
-        {
-            lock (Instance) Instance.factories.Add(factory);
-        }
-
         public static void Add<T>(Func<T> factory) where T : IPeriodicTask
         {
-            Add(() => (IPeriodicTask)factory());
+            lock (Instance) Instance.factories.TryAdd(typeof(T), () => factory());
         }
 
         public static void StartBackgroundService()
@@ -37,7 +33,7 @@ namespace Matcha.BackgroundService
             lock (Instance)
             {
                 if (Instance.timers.Count > 0) return;
-                foreach (var factory in Instance.factories)
+                foreach (var factory in Instance.factories.Values)
                 {
                     var task = factory();
                     Instance.timers.Add(new Timer(async _ => { try { await task.StartJob(); } catch (Exception) { } },

@@ -11,7 +11,7 @@ app.Urls.Add($"http://127.0.0.1:{port}");
 
 var opt = new JsonNodeOptions { PropertyNameCaseInsensitive = true };
 var seedText = File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "seed.json"))
-    .Replace("{hoy}", DateTime.Today.ToString("yyyy-MM-dd")).Replace("{manana}", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"));
+    .Replace("{ayer}", DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd")).Replace("{hoy}", DateTime.Today.ToString("yyyy-MM-dd")).Replace("{manana}", DateTime.Today.AddDays(1).ToString("yyyy-MM-dd"));
 var seed = JsonNode.Parse(seedText, opt, new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip })!.AsObject();
 var db = new Dictionary<string, List<JsonObject>>(StringComparer.OrdinalIgnoreCase);
 foreach (var (name, value) in seed)

@@ -34,10 +34,39 @@ namespace Xamarin.CommunityToolkit.UI.Views
         }
     }
 
+    /// <summary>The header over the content, both in the expander's view; the content shows while expanded.</summary>
     public class Expander : ContentView
     {
-        public View Header { get; set; }
-        public bool IsExpanded { get; set; }
+        readonly StackLayout layout = new StackLayout { Spacing = 0 };
+        View header, content;
+        bool isExpanded;
+
+        public Expander() { base.Content = layout; }
+
+        public View Header
+        {
+            get => header;
+            set { if (header != null) layout.Children.Remove(header); header = value; if (value != null) layout.Children.Insert(0, value); }
+        }
+
+        public new View Content
+        {
+            get => content;
+            set
+            {
+                if (content != null) layout.Children.Remove(content);
+                content = value;
+                if (value == null) return;
+                value.IsVisible = isExpanded;
+                layout.Children.Add(value);
+            }
+        }
+
+        public bool IsExpanded
+        {
+            get => isExpanded;
+            set { isExpanded = value; if (content != null) content.IsVisible = value; }
+        }
     }
 
     public class Line

@@ -13,16 +13,17 @@ namespace XamarinApp.Tests
     {
         /// <summary>The periodic tasks the app has registered with the background service.</summary>
         internal static List<IPeriodicTask> Registered() =>
-            ((List<Func<IPeriodicTask>>)typeof(BackgroundAggregatorService).GetField("factories", BindingFlags.Instance | BindingFlags.NonPublic)
-                .GetValue(BackgroundAggregatorService.Instance)).Select(f => f()).ToList();
+            ((Dictionary<Type, Func<IPeriodicTask>>)typeof(BackgroundAggregatorService).GetField("factories", BindingFlags.Instance | BindingFlags.NonPublic)
+                .GetValue(BackgroundAggregatorService.Instance)).Values.Select(f => f()).ToList();
 
         [Fact]
-        public async Task LoginRegistersTokenResponseTimeAndServicesRefreshesThatRun()
+        public async Task EachLoginRegistersTokenResponseTimeAndServicesRefreshesOnceThatRun()
         {
+            await Start.LoggedIn();
             await Start.LoggedIn();
             var tasks = Registered();
             Assert.Equal(new[] { "PeriodicRefreshResponseTime", "PeriodicRefreshServices", "PeriodicRefreshTokenCall" },
-                tasks.Select(t => t.GetType().Name).Distinct().OrderBy(n => n));
+                tasks.Select(t => t.GetType().Name).OrderBy(n => n));
             var token = AppService.AccessToken;
             foreach (var task in tasks)
                 Assert.True(await task.StartJob());

@@ -18,9 +18,9 @@ namespace XamarinApp.Tests
     {
 
         /// <summary>The page of a stop, opened from its service (photo and signature share the stop's picture).</summary>
-        static async Task<NewStoppagePage> StopPage(long service, long stoppage)
+        internal static async Task<NewStoppagePage> StopPage(long service, long stoppage, string user = "001101")
         {
-            var main = await Start.LoggedIn();
+            var main = await Start.LoggedIn(user);
             var page = (NewServicesPage)((NavigationPage)main.Detail).RootPage;
             await Start.Until(() => Start.Field<List<Service>>(page, "servicios") != null && !Start.Field<bool>(page, "cargando"));
             await Start.TapRow<Service>(page, "servicesListView", s => s.Id == service);

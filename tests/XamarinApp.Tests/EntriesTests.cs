@@ -24,7 +24,9 @@ namespace XamarinApp.Tests
             var list = Start.Field<DXCollectionView>(entradas, "listaHoteles");
             await Start.Until(() => list.ItemsSource != null && !Start.Field<bool>(entradas, "cargando"));
             var desglose = ((IEnumerable<Desglose>)list.ItemsSource).Single();
-            Start.Tap(entradas, "ConfirmarClientes_Invoked", new SwipeItemTapEventArgs(desglose), new SwipeItem { BindingContext = desglose });
+            var row = (SwipeContainer)list.ItemTemplate.CreateContent();
+            row.BindingContext = desglose;
+            row.EndSwipeItems.Single(i => i.Caption == "Confirmar").Invoke(desglose);
             await Start.Until(() => AppService.GetRegistroByDesglose(desglose.Id).Result?.IsRegistrado == true);
         }
     }

@@ -19,6 +19,7 @@ namespace XamarinApp.Tests
             await Start.TapRow<Models.Service>(page, "servicesListView", s => true);
             var detail = await Start.Opened<NewServicesDetailPage>(page);
             await Start.Click(detail, "StartServiceButton", "OnStartService");
+            await Start.FinishStops(detail);
             await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(501).Result);
 

@@ -85,6 +85,20 @@ namespace XamarinApp.Tests
             rows.PerformItemClick(rows.Rows.ToList().FindIndex(r => r is T t && item(t)));
         }
 
+        /// <summary>Finishes each stop of a started service from its detail page, as the driver does.</summary>
+        public static async Task FinishStops(Pages.Jornada.NewServicesDetailPage detail)
+        {
+            await Until(() => Field<Button>(detail, "EntradasButton").IsVisible && !Field<bool>(detail, "cargando"));
+            foreach (var stop in Field<System.Collections.Generic.List<Models.Stoppage>>(detail, "stoppages").Select(s => s.Id).ToList())
+            {
+                await TapRow<Models.Stoppage>(detail, "stoppagesListView", s => s.Id == stop);
+                var stopPage = await Opened<Pages.Jornada.NewStoppagePage>(detail);
+                await Until(() => !Field<bool>(stopPage, "cargando"));
+                Tap(stopPage, "FinalizarParada_Clicked");
+                await Until(() => detail.Navigation.NavigationStack.Last() == detail);
+            }
+        }
+
         /// <summary>Runs a page's event handler as a tap or click does.</summary>
         public static void Tap(object page, string handler, EventArgs args = null, object sender = null) =>
             page.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)

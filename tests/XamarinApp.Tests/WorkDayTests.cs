@@ -36,6 +36,7 @@ namespace XamarinApp.Tests
             var detail = (NewServicesDetailPage)page.Navigation.NavigationStack.Last();
             await Start.Click(detail, "StartServiceButton", "OnStartService");
             await Start.Until(() => AppService.isServiceStarted(service.Id).Result);
+            await Start.FinishStops(detail);
             await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(service.Id).Result);
 
