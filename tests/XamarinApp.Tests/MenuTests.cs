@@ -34,9 +34,12 @@ namespace XamarinApp.Tests
         public async Task CloseSessionReturnsToTheLoginPage()
         {
             var main = await Start.LoggedIn();
+            var services = ((NavigationPage)main.Detail).RootPage;
+            await Start.Until(() => Start.Field<System.Timers.Timer>(services, "timer") != null);
             Host.Program.AlertAnswer = true;
             Start.Tap(main.Master, "btnCerrarSesion_Clicked");
             await Start.Until(() => Start.App.MainPage is NewLoginPage);
+            Assert.Null(Start.Field<System.Timers.Timer>(services, "timer"));
         }
     }
 }

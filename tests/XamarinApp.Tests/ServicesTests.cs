@@ -22,16 +22,41 @@ namespace XamarinApp.Tests
         }
 
         [Fact]
-        public async Task ServicesOfTodayAndOfTomorrowAreListed()
+        public async Task ServicesOfTodayYesterdayAndTomorrowAreListed()
         {
             var main = await Start.LoggedIn();
             Assert.Equal(new[] { 101L, 102L }, await Listed(ServicesPage(main)));
+            Start.Tap(main.Master, "btnAyer_Clicked");
+            await Start.Until(() => AppService.DATOS_DE == 2);
+            Assert.Equal(new[] { 100L }, await Listed(ServicesPage(main)));
             Start.Tap(main.Master, "btnManyana_Clicked");
             await Start.Until(() => AppService.DATOS_DE == 3);
             Assert.Equal(new[] { 103L }, await Listed(ServicesPage(main)));
         }
 
+        [Fact]
+        public async Task ServicesPageRefreshesItselfAgainOncePageOverItCloses()
+        {
+            var page = await Start.DayStarted();
+            await Start.Until(() => Start.Field<System.Timers.Timer>(page, "timer") != null);
+            var timer = Start.Field<System.Timers.Timer>(page, "timer");
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == 102);
+            await Start.Opened<NewServicesDetailPage>(page);
+            Assert.Null(Start.Field<System.Timers.Timer>(page, "timer"));
+            await page.Navigation.PopAsync();
+            await Start.Until(() => Start.Field<System.Timers.Timer>(page, "timer") != null);
+            Assert.NotSame(timer, Start.Field<System.Timers.Timer>(page, "timer"));
+        }
 
+        [Fact]
+        public async Task ReadOnlyStopCardShowsItsClient()
+        {
+            var stop = await DocumentsTests.StopPage(401, 4011, "001103");
+            var list = Start.Field<ListView>(stop, "disabledDesgloseListView");
+            Assert.True(list.IsVisible);
+            var card = (ViewCell)list.TemplatedItems[0];
+            Assert.Contains(card.View.Descendants().OfType<Label>(), l => l.Text == "Club Náutico");
+        }
 
         [Fact]
         public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
@@ -45,14 +70,7 @@ namespace XamarinApp.Tests
             await Start.Until(() => Start.Field<Button>(detail, "EntradasButton").IsVisible && !Start.Field<bool>(detail, "cargando"));
             Assert.False(Start.Field<Button>(detail, "EndServiceButton").IsVisible);
 
-            foreach (var stop in Start.Field<List<Stoppage>>(detail, "stoppages").Select(s => s.Id).ToList())
-            {
-                await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => s.Id == stop);
-                var stopPage = await Start.Opened<NewStoppagePage>(detail);
-                await Start.Until(() => !Start.Field<bool>(stopPage, "cargando"));
-                Start.Tap(stopPage, "FinalizarParada_Clicked");
-                await Start.Until(() => detail.Navigation.NavigationStack.Last() == detail);
-            }
+            await Start.FinishStops(detail);
             Assert.True(await AppService.isStoppageDone(1011) && await AppService.isStoppageDone(1012));
             await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(101).Result);
@@ -76,6 +94,25 @@ namespace XamarinApp.Tests
             await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => true);
             var stopPage = await Start.Opened<NewStoppagePageProveedor>(detail);
             await Start.Until(() => !Start.Field<bool>(stopPage, "Cargando"));
+            ViewCell Card(int index) => (ViewCell)Start.Field<ListView>(stopPage, "desgloseListView").TemplatedItems[index];
+            var adults = Card(0).View.FindByName<Label>("nAdultsText");
+            var counter = ((StackLayout)adults.Parent).Children;
+            ((ImageButton)counter[3]).SendClicked();
+            Assert.Equal("3", adults.Text);
+            ((ImageButton)counter[1]).SendClicked();
+            Assert.Equal("2", adults.Text);
+
+            // Each confirmed client reopens the stop; its finish button shows once all are confirmed.
+            var clients = ((ICollection<RegistroDesglose>)Start.Field<ListView>(stopPage, "desgloseListView").ItemsSource).Count;
+            for (int i = 0; i < clients; i++)
+            {
+                var confirmed = stopPage;
+                Card(i).View.Descendants().OfType<Button>().Single(b => b.Text == "Confirmar Cliente").SendClicked();
+                await Start.Until(() => detail.Navigation.NavigationStack.Last() is NewStoppagePageProveedor p && p != confirmed);
+                stopPage = (NewStoppagePageProveedor)detail.Navigation.NavigationStack.Last();
+                await Start.Until(() => !Start.Field<bool>(stopPage, "Cargando") && Start.Field<ListView>(stopPage, "desgloseListView").ItemsSource != null);
+            }
+            await Start.Until(() => Start.Field<Button>(stopPage, "FinalizarParadaButton").IsVisible);
             Start.Tap(stopPage, "FinalizarParadaButton_Clicked");
             await Start.Until(() => AppService.isStoppageDone(2011).Result && detail.Navigation.NavigationStack.Last() == detail);
             await Start.Click(detail, "EndServiceButton", "EndServiceButton_Clicked");

@@ -33,5 +33,13 @@ namespace XamarinApp.Tests
             Assert.DoesNotContain(await db.GetRegistrosHMDNotSynced(), r => r.FechaEstructura == dia);
             Assert.Equal("7", (await AppService.GetHMD(dia))["Maletas"]);
         }
+
+        [Fact]
+        public async Task ReloadsAskedAtOnceRunOneAfterTheOther()
+        {
+            await Start.LoggedIn();
+            await Task.WhenAll(AppService.pushChangesAndReloadDb2(borrar: true), AppService.pushChangesAndReloadDb2(borrar: true));
+            Assert.Equal(new[] { 101L, 102L }, (await AppService.GetAllServices()).Select(s => s.Id).OrderBy(id => id));
+        }
     }
 }

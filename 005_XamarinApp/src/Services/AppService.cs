@@ -769,10 +769,14 @@ namespace XamarinApp.Services
             return Reload(true, false, () => Sync.getTomorrowServices(AccessToken));
         }
 
+        /// <summary>Only one reload runs at a time; the next waits for it.</summary>
+        static readonly System.Threading.SemaphoreSlim reloading = new System.Threading.SemaphoreSlim(1, 1);
+
         static async Task Reload(bool borrar, bool logs, Func<Task<List<Service>>> servicios, DateTime? dia = null)
         {
             if (!await Online())
                 return;
+            await reloading.WaitAsync();
             isBdLoaded = false;
             try
             {
@@ -804,6 +808,7 @@ namespace XamarinApp.Services
             finally
             {
                 isBdLoaded = true;
+                reloading.Release();
             }
         }
 

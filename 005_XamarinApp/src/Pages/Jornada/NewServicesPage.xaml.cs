@@ -669,6 +669,7 @@ namespace XamarinApp.Pages.Jornada {
             if (timer != null) {
                 timer.Close();
                 timer.Dispose();
+                timer = null;
             }
         }
 

@@ -9,6 +9,7 @@
  */
 using Xamarin.CommunityToolkit.UI.Views;
 using Xamarin.Forms;
+using Xamarin.Forms.Internals;
 
 namespace XamarinApp.Pages.Jornada
 {
@@ -18,10 +19,12 @@ namespace XamarinApp.Pages.Jornada
 
         /// <summary>
         /// The counting card: client, one row per count with minus and plus buttons wired to this
-        /// page's handlers, and the supplements and confirm buttons.
+        /// page's handlers, and the supplements and confirm buttons. Each count label is named in
+        /// the cell's own NameScope, where its handlers look it up.
         /// </summary>
         private object LoadDesgloseItemTemplate()
         {
+            INameScope nameScope = new NameScope();
             var column = new StackLayout { BackgroundColor = Color.White };
             var name = new Label { FontSize = 25, TextColor = Color.Gray };
             name.SetBinding(Label.TextProperty, "NombreCliente");
@@ -29,7 +32,7 @@ namespace XamarinApp.Pages.Jornada
             agency.SetBinding(Label.TextProperty, "ClienteAgencia");
             column.Children.Add(name);
             column.Children.Add(agency);
-            void AddRow(string image, string countPath, string visiblePath, System.EventHandler minus, System.EventHandler plus)
+            void AddRow(string image, string countPath, string countName, string visiblePath, System.EventHandler minus, System.EventHandler plus)
             {
                 var row = new StackLayout { Orientation = StackOrientation.Horizontal };
                 if (visiblePath != null) row.SetBinding(VisualElement.IsVisibleProperty, visiblePath);
@@ -39,21 +42,22 @@ namespace XamarinApp.Pages.Jornada
                 more.Clicked += plus;
                 var count = new Label { FontSize = 20, TextColor = Color.Gray };
                 count.SetBinding(Label.TextProperty, countPath);
+                nameScope.RegisterName(countName, count);
                 row.Children.Add(new Image { Source = image, HeightRequest = 20, Margin = new Thickness(30, 0, 0, 0) });
                 row.Children.Add(less);
                 row.Children.Add(count);
                 row.Children.Add(more);
                 column.Children.Add(row);
             }
-            AddRow("adultos.png", "PaxAdultos", null, menosAdultos_Clicked, masAdultos_Clicked);
-            AddRow("ninos.png", "PaxNinos", null, menosNinos_Clicked, masNinos_Clicked);
-            AddRow("bebe.png", "PaxBebes", null, menosBebes_Clicked, masBebes_Clicked);
-            AddRow("golf.png", "Golf", "GolfMostrar", menosGolf_Clicked, masGolf_Clicked);
-            AddRow("bici.png", "Bicicletas", "BicicletasMostrar", menosBici_Clicked, masBicis_Clicked);
-            AddRow("silla_ruedas.png", "SillaRuedas", "SillaRuedasMostrar", menosSillaRuedas_Clicked, masSillaRuedas_Clicked);
-            AddRow("silla_bebe.png", "SillaBebes", "SillaBebesMostrar", menosSillaBebes_Clicked, masSillaBebes_Clicked);
-            AddRow("silla_ninos.png", "SillaNinos", "SillaNinosMostrar", menosSillaNinos_Clicked, masSillaNinos_Clicked);
-            AddRow("elevador.png", "Elevador", "ElevadorMostrar", menosElevador_Clicked, masElevador_Clicked);
+            AddRow("adultos.png", "PaxAdultos", "nAdultsText", null, menosAdultos_Clicked, masAdultos_Clicked);
+            AddRow("ninos.png", "PaxNinos", "nKidsText", null, menosNinos_Clicked, masNinos_Clicked);
+            AddRow("bebe.png", "PaxBebes", "nBabiesText", null, menosBebes_Clicked, masBebes_Clicked);
+            AddRow("golf.png", "Golf", "nGolfText", "GolfMostrar", menosGolf_Clicked, masGolf_Clicked);
+            AddRow("bici.png", "Bicicletas", "nBikesText", "BicicletasMostrar", menosBici_Clicked, masBicis_Clicked);
+            AddRow("silla_ruedas.png", "SillaRuedas", "nRuedasText", "SillaRuedasMostrar", menosSillaRuedas_Clicked, masSillaRuedas_Clicked);
+            AddRow("silla_bebe.png", "SillaBebes", "nSillaBebesText", "SillaBebesMostrar", menosSillaBebes_Clicked, masSillaBebes_Clicked);
+            AddRow("silla_ninos.png", "SillaNinos", "nSillaNinosText", "SillaNinosMostrar", menosSillaNinos_Clicked, masSillaNinos_Clicked);
+            AddRow("elevador.png", "Elevador", "nElevadorText", "ElevadorMostrar", menosElevador_Clicked, masElevador_Clicked);
             var supplements = new Button { Text = "Ver Suplementos", TextColor = Color.White, BackgroundColor = Color.Black };
             supplements.Clicked += MostrarSuplementosButton_Clicked;
             var confirm = new Button { Text = "Confirmar Cliente", TextColor = Color.White, BackgroundColor = Color.Black };
@@ -65,7 +69,9 @@ namespace XamarinApp.Pages.Jornada
             state.SetBinding(VisualElement.BackgroundColorProperty, "ColorEstado");
             card.Children.Add(state);
             card.Children.Add(column);
-            return new ViewCell { View = new Frame { Margin = new Thickness(0, 10, 0, 0), Padding = new Thickness(0), Content = card } };
+            var cell = new ViewCell { View = new Frame { Margin = new Thickness(0, 10, 0, 0), Padding = new Thickness(0), Content = card } };
+            NameScope.SetNameScope(cell, nameScope);
+            return cell;
         }
 
         private sealed partial class StopCellTemplate
