@@ -441,10 +441,10 @@ namespace XamarinApp.LocalDB
         #region ServiceLog
         public async Task<ServiceLog> GetLastServiceLog()
         {
-            // Sorts ascending by FechaHora, then by Estado, and takes the first row. The result is
-            // the earliest-timed log, with the lowest Estado on ties, or null when the table is
+            // Sorts descending by FechaHora, then by Estado, and takes the first row. The result is
+            // the latest-timed log, with the highest Estado on ties, or null when the table is
             // empty.
-            return await Database.Table<ServiceLog>().OrderBy(s => s.FechaHora).ThenBy(s => s.Estado).FirstOrDefaultAsync();
+            return await Database.Table<ServiceLog>().OrderByDescending(s => s.FechaHora).ThenByDescending(s => s.Estado).FirstOrDefaultAsync();
         }
         
         public async Task<int> InsertServiceAsync(Service service)
