@@ -33,8 +33,8 @@ namespace XamarinApp.Models
             List<RegistroDesglose> registroDesglose = null;
             // Both lookups start on a background task for every item. Only the branch for stops
             // with no equipment waits for them, blocking the caller and polling every 100 ms until
-            // both lists are assigned.
-            Task.Run(async () => {
+            // both lists are assigned or the lookup fails, in which case its exception is rethrown.
+            var lookup = Task.Run(async () => {
                 registroDesglose = await AppService.GetRegistrosByParada(stopagge.CodigoPuntoRecogida, stopagge.IdAlbaranCabecera);
                 desgloses = await AppService.GetDesglosesByParada(stopagge.CodigoPuntoRecogida, stopagge.IdAlbaranCabecera);
             });
@@ -47,7 +47,8 @@ namespace XamarinApp.Models
 
             if (stopagge.Bicicletas == 0 && stopagge.Golf == 0 && stopagge.SillaBebes == 0 && stopagge.SillaRuedas==0 && stopagge.SillaNinos == 0 && stopagge.Elevador == 0)
             {
-                while (desgloses == null || registroDesglose == null) Task.Delay(100).Wait();
+                while ((desgloses == null || registroDesglose == null) && !lookup.IsFaulted) Task.Delay(100).Wait();
+                if (lookup.IsFaulted) lookup.GetAwaiter().GetResult();
                 // Example: with 3 breakdowns, 0 registered gives UnfinishedStopagge, 3 gives
                 // CompletedStopagge and 1 gives StartedStopagge.
                 if (registroDesglose.Count == 0)
