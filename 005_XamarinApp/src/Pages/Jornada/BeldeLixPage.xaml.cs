@@ -29,8 +29,8 @@ namespace XamarinApp.Pages.Jornada
     public partial class BeldeLixPage : ContentPage
     {
         /// <summary>
-        /// Holds the working date. It starts as 0001-01-01 and is replaced by the first service's
-        /// FechaEstructura in OnAppearing. Only its date part is used, as the midnight on which all
+        /// Holds the working date. It starts as 0001-01-01 and is replaced in OnAppearing by the first
+        /// service's FechaEstructura, or by today's date when there are no services. Only its date part is used, as the midnight on which all
         /// four shift times are built.
         /// </summary>
         DateTime fechaJornada = new DateTime();
@@ -58,11 +58,12 @@ namespace XamarinApp.Pages.Jornada
             {
                 List<Service> services = await AppService.GetAllServices();
 
-                // With no services, fechaJornada and the entries are left as they were. The
-                // finally block still clears cargando, so confirming then builds times on whatever
-                // date fechaJornada already holds.
+                // With no services, fechaJornada is set to today and the entries are left as they
+                // were. The finally block still clears cargando, so confirming then builds times on
+                // today's date.
                 if (services.Count == 0)
                 {
+                    fechaJornada = DateTime.Today;
                     return;
                 }
 
@@ -130,7 +131,7 @@ namespace XamarinApp.Pages.Jornada
 
             // FechaEstructura comes from the last work-day log when that log's Estado is 1 or 4.
             // Otherwise it comes from the first local service, and with no services from today's
-            // date built as a day-month-year string.
+            // date.
             var worklogs2 = await AppService.getLastWorkDayLog();
             if (worklogs2.Count > 0)
             {
@@ -144,7 +145,7 @@ namespace XamarinApp.Pages.Jornada
                 }
                 else
                 {
-                    jornadaFin.FechaEstructura = DateTime.Parse(DateTime.Now.Day.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Year.ToString());
+                    jornadaFin.FechaEstructura = DateTime.Today;
                 }
 
                 // Keeps the end time after the last log. For example, a log at 18:30 and a device
@@ -160,7 +161,7 @@ namespace XamarinApp.Pages.Jornada
             }
             else
             {
-                jornadaFin.FechaEstructura = DateTime.Parse(DateTime.Now.Day.ToString() + "-" + DateTime.Now.Month.ToString() + "-" + DateTime.Now.Year.ToString());
+                jornadaFin.FechaEstructura = DateTime.Today;
             }
 
             // Latitude and longitude are stored as their default ToString text.
@@ -193,10 +194,10 @@ namespace XamarinApp.Pages.Jornada
                 DateTime finJornada = fechaJornada.Date;
                 DateTime inicioDescanso = fechaJornada.Date;
                 DateTime finDescanso = fechaJornada.Date;
-                // Suitcases, allowances and bicycles use int.Parse. The other three counts use
-                // General.ConvertObject with 0 as the fallback.
-                int maletas = int.Parse(maletasEntry.Text);
-                int dietas = int.Parse(dietasEntry.Text);
+                // Suitcases and allowances use int.TryParse and are checked below; bicycles use
+                // int.Parse. The other three counts use General.ConvertObject with 0 as the fallback.
+                int.TryParse(maletasEntry.Text, out int maletas);
+                int.TryParse(dietasEntry.Text, out int dietas);
                 int bicicletas = int.Parse(BicicletasEntry.Text);
                 int minMantenimiento = 0;
                 int SillasElevadores = General.ConvertObject<int>(SillasElevadoresEntry.Text, 0);
@@ -299,8 +300,7 @@ namespace XamarinApp.Pages.Jornada
                     }
                 }
 
-                // These run after the int.Parse calls above and show a format error for
-                // non-numeric suitcase or allowance text.
+                // These show a format error for non-numeric suitcase or allowance text.
                 if (!int.TryParse(maletasEntry.Text, out _))
                 {
                     await Application.Current.MainPage.DisplayAlert("Error", "El formato de las maletas tiene que ser numérico, vuelva a intentarlo", "Ok");
