@@ -89,6 +89,7 @@ namespace XamarinApp.Pages.Jornada
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
+                        new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(30.0, GridUnitType.Absolute) }
                     }
                 };
@@ -179,6 +180,7 @@ namespace XamarinApp.Pages.Jornada
                     {
                         new ColumnDefinition { Width = new GridLength(20.0, GridUnitType.Absolute) },
                         new ColumnDefinition { Width = new GridLength(140.0, GridUnitType.Absolute) },
+                        new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
                         new ColumnDefinition { Width = new GridLength(1.0, GridUnitType.Star) },
