@@ -309,19 +309,19 @@ namespace XamarinApp.Pages.Jornada
 			{
                 var animation = new Animation();
 
-                // Runs NumeroClientes from 1 to 0; its completion callback is where the post to
+                // Leaves NumeroClientes untouched; its completion callback is where the post to
                 // the server and the page close happen.
-                var PasoAtrasAfter = new Animation(d => tarifa.NumeroClientes = (int)d, 1, 0, Easing.Linear, async () =>
+                var PasoAtrasAfter = new Animation(d => { }, 1, 0, Easing.Linear, async () =>
                 {
                     serverData.PostUpdateJornadaTarifaEntradaNumeroClientes(tarifa);
                     await Navigation.PopModalAsync();
                 });
                 // For adults 2, children 1, babies 0, the first third of the timeline sets
                 // NumeroClientes through 0, 1 and 2, and the later segments add the children and
-                // babies values on top with +=.
+                // babies values on top of the earlier counts.
                 var AvanceAdulto = new Animation(d => tarifa.NumeroClientes = (int)d, 0, int.Parse(nAdults.Text));
-                var AvanceNIno = new Animation(d => tarifa.NumeroClientes += (int)d, 0, int.Parse(nKids.Text));
-                var AvanceBebe = new Animation(d => tarifa.NumeroClientes += (int)d, 0, int.Parse(nBabies.Text));
+                var AvanceNIno = new Animation(d => tarifa.NumeroClientes = int.Parse(nAdults.Text) + (int)d, 0, int.Parse(nKids.Text));
+                var AvanceBebe = new Animation(d => tarifa.NumeroClientes = int.Parse(nAdults.Text) + int.Parse(nKids.Text) + (int)d, 0, int.Parse(nBabies.Text));
 
                 // Splits the timeline into thirds so adults, then children, then babies are
                 // counted in sequence.
