@@ -65,31 +65,34 @@ namespace XamarinApp.Pages.Jornada
                         // Actualizar
                         var myLoadingPopup = new PopUps.LoadingPopup("Actualizando conteo...");
                         // The popup is shown through the application's main page and closed with
-                        // CloseThis only after the update call has been awaited.
+                        // CloseThis once the location and update calls have finished or failed.
                         Application.Current.MainPage.Navigation.ShowPopup(myLoadingPopup);
+                        try
+                        {
+                            var userLoc = await GeolocationService.GetCurrentLocation();
+                            // ToString uses the current culture, so the decimal separator in LAT and
+                            // LON follows the device's settings.
+                            conteo.LAT = userLoc.Latitude.ToString();
+                            conteo.LON = userLoc.Longitude.ToString();
 
-                        var userLoc = await GeolocationService.GetCurrentLocation();
-                        // ToString uses the current culture, so the decimal separator in LAT and
-                        // LON follows the device's settings.
-                        conteo.LAT = userLoc.Latitude.ToString();
-                        conteo.LON = userLoc.Longitude.ToString();
+                            // DateTime.Now is device local time, not UTC.
+                            conteo.FechaHora = DateTime.Now;
 
-                        // DateTime.Now is device local time, not UTC.
-                        conteo.FechaHora = DateTime.Now;
-
-                        await AppService.UpdateConteo(conteo);
-
-                        myLoadingPopup.CloseThis();
+                            await AppService.UpdateConteo(conteo);
+                        }
+                        finally
+                        {
+                            myLoadingPopup.CloseThis();
+                        }
                         await Navigation.PopAsync();
                     }
                     else
                     {
                         // Guardar
                         var myLoadingPopup = new PopUps.LoadingPopup("Guardando conteo...");
-                        // The flag is set before the location and insert calls, so if either
-                        // throws, the object stays marked registered and the next confirm on it
-                        // takes the update branch.
-                        conteo.Registrado = true;
+                        // The flag is set only after the location and insert calls succeed, so if
+                        // either throws, the object stays unregistered and the next confirm on it
+                        // takes the insert branch again.
 
                         var userLoc = await GeolocationService.GetCurrentLocation();
                         conteo.LAT = userLoc.Latitude.ToString();
@@ -98,6 +101,7 @@ namespace XamarinApp.Pages.Jornada
                         conteo.FechaHora = DateTime.Now;
 
                         await AppService.InsertaConteo(conteo);
+                        conteo.Registrado = true;
 
                         // A fresh page over the same list is placed beneath this one and this one
                         // is popped, so the user lands on a rebuilt list where the saved row now
