@@ -63,6 +63,7 @@ namespace XamarinApp.Pages.Jornada
             {
                 desgloses = await AppService.GetDesgloses(service.Id);
                 desglosesMostrar = new List<Desglose>();
+                registroDesgloses = new List<RegistroDesglose>();
                 // Must follow the fetch above, because CrearRegistros walks the freshly loaded
                 // bookings.
                 await CrearRegistros();
@@ -392,9 +393,9 @@ namespace XamarinApp.Pages.Jornada
 
 
                
-                // Case-sensitive check on the service description, while CrearStoppageLog compares
-                // in lower case.
-                if (service.DescServicio.Contains("SALIDA"))
+                // Lower-case check on the service description, the same comparison CrearStoppageLog
+                // uses.
+                if (service.DescServicio.ToLower().Contains("salida"))
                 {
                     var stop = stoppages.Where(s => s.Id == registro.IdParada).FirstOrDefault();
                     // The in-memory list is marked too, so the completeness check below counts
