@@ -18,7 +18,7 @@ namespace XamarinApp.Pages.Jornada
     public partial class EntradasPageProveedor : ContentPage
     {
         /// <summary>
-        /// One record per booking, added by CrearRegistros on each load and not cleared in between;
+        /// One record per booking, rebuilt by CrearRegistros on each load;
         /// lookups scan the whole list and keep the last entry whose IdDesglose matches.
         /// </summary>
         List<RegistroDesglose> RegistroDesgloses = new List<RegistroDesglose>();
@@ -78,6 +78,7 @@ namespace XamarinApp.Pages.Jornada
                 ConfirmadoAd = 0;
                 ConfirmadoNi = 0;
                 ConfirmadoBb = 0;
+                lblObservaciones.Text = "";
                 foreach (var desg in Desgloses)
                 {
                     TotalAd += desg.PaxAdultos;
@@ -159,6 +160,7 @@ namespace XamarinApp.Pages.Jornada
         /// </summary>
         async Task CrearRegistros()
         {
+            RegistroDesgloses.Clear();
             foreach (var Desg in Desgloses)
             {
                 List<Stoppage> Stoppages = await AppService.GetAllStoppages(Desg.IdAlbaranCabecera);
@@ -353,8 +355,7 @@ namespace XamarinApp.Pages.Jornada
             }
             finally
             {
-                // Clears the load flag that OnAppearing also sets, then closes the popup.
-                Cargando = false;
+                // Closes the popup; OnAppearing clears its own load flag when it ends.
                 loading.CloseThis();
             }
         }
