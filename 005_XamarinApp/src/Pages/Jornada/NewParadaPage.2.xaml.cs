@@ -9,6 +9,7 @@
  */
 using Refit;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 using Xamarin.CommunityToolkit.Extensions;
 using Xamarin.Essentials;
@@ -510,10 +511,8 @@ namespace XamarinApp.Pages.Jornada
                 }
                 else
                 {
-                    // The flag is set before the location is read, so if the location fails and
-                    // the handler returns, this object already carries IsRegistrado set to true.
-                    desglose.IsRegistrado = true;
-
+                    // The flag is set only after the location is read, so if the location fails and
+                    // the handler returns, this object still carries IsRegistrado set to false.
                     Location location = null;
 
                     try
@@ -529,6 +528,7 @@ namespace XamarinApp.Pages.Jornada
 
                     }
 
+                    desglose.IsRegistrado = true;
 
                     desglose.FechaHora = System.DateTime.Now;
                     // A new entry goes through registrarDesglose, while an existing entry goes
@@ -624,8 +624,8 @@ namespace XamarinApp.Pages.Jornada
                 return;
             }
 
-            var latitud = Convert.ToDouble(stopagge.Latitud.Replace(".", ","));
-            var longitud = Convert.ToDouble(stopagge.Longitud.Replace(".", ","));
+            var latitud = Convert.ToDouble(stopagge.Latitud.Replace(",", "."), CultureInfo.InvariantCulture);
+            var longitud = Convert.ToDouble(stopagge.Longitud.Replace(",", "."), CultureInfo.InvariantCulture);
 
             // Map.OpenAsync then opens the platform map app at this point.
             Location lugarDestino = new Location(latitud, longitud);
