@@ -20,6 +20,7 @@ using Plugin.Media.Abstractions;
 using Plugin.Permissions;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -443,13 +444,13 @@ namespace XamarinApp.Pages.Jornada
 
 
         /// <summary>
-        /// After the base handler it pops the main page's navigation stack, and calls
-        /// cancelUploadTask once that pop has completed.
+        /// After the base handler it stops following connectivity changes and calls
+        /// cancelUploadTask.
         /// </summary>
         protected override async void OnDisappearing() {
             base.OnDisappearing();
 
-            await App.Current.MainPage.Navigation.PopAsync();
+            Connectivity.ConnectivityChanged -= ConnectivityChanged;
             cancelUploadTask();
         }
 
@@ -544,8 +545,10 @@ namespace XamarinApp.Pages.Jornada
 
                 StoppageDesgloseView desgloseSeleccionado = (StoppageDesgloseView)obj;
 
-                stoppage.Desgloseparada = desgloseSeleccionado.Desgloseparada;
-                stoppage.Descripcion = desgloseSeleccionado.Descripcion;
+                if (desgloseSeleccionado != null) {
+                    stoppage.Desgloseparada = desgloseSeleccionado.Desgloseparada;
+                    stoppage.Descripcion = desgloseSeleccionado.Descripcion;
+                }
                 stoppage.Estado = "2";
                 stoppage.Conductor = _stoppage.Conductor;
 
@@ -592,11 +595,14 @@ namespace XamarinApp.Pages.Jornada
 
             if (!CrossMedia.Current.IsTakePhotoSupported || !CrossMedia.Current.IsCameraAvailable) {
                 DisplayAlert("Sin CÁMARA", "No hay cámara disponible.", "OK");
+                button.IsEnabled = true;
+                button.BackgroundColor = Color.Transparent;
                 return;
             }
 
             try {
                 Device.BeginInvokeOnMainThread(async () => { 
+                    try {
                     // A new GUID name per photo keeps each file distinct, so the paths added to
                     // photosPath do not clash.
                     var photo = await CrossMedia.Current.TakePhotoAsync(
@@ -626,6 +632,12 @@ namespace XamarinApp.Pages.Jornada
 
                     button.IsEnabled = true;
                     button.BackgroundColor = Color.Transparent;
+                    }
+                    catch (Exception ex) {
+                        _ = DisplayAlert("No se ha podido añadir la foto", ex.Message, "OK");
+                        button.IsEnabled = true;
+                        button.BackgroundColor = Color.Transparent;
+                    }
                 });
 
             }
@@ -756,8 +768,8 @@ namespace XamarinApp.Pages.Jornada
 
 
                    await locator.GetPositionAsync(null).ContinueWith((result) => {
-                    _stoppage.Lat = result.Result.Latitude.ToString();
-                    _stoppage.Lng = result.Result.Longitude.ToString();
+                    _stoppage.Lat = result.Result.Latitude.ToString(CultureInfo.InvariantCulture);
+                    _stoppage.Lng = result.Result.Longitude.ToString(CultureInfo.InvariantCulture);
                     _stoppage.LocationMethod = result.Result.Speed.ToString();
                     _stoppage.LocationAlt = result.Result.Altitude.ToString();
                     _stoppage.LocationTimestamp = DateTime.Now;
@@ -766,6 +778,8 @@ namespace XamarinApp.Pages.Jornada
                    _ = _database.SaveStoppage(_stoppage);
                     notas.Text = "";
                    }, TaskScheduler.FromCurrentSynchronizationContext());
+
+                    locator.PositionError -= onPositionError;
 
 
 
