@@ -162,6 +162,7 @@ namespace XamarinApp.Pages.Jornada {
                 // Wheelchairs
                 var menosRuedas = new ImageButton { Source = "menos.png", WidthRequest = 20, BackgroundColor = Color.Transparent, Margin = new Thickness(44, 0) };
                 menosRuedas.Clicked += root.OnLessRuedas;
+                menosRuedas.SetBinding(ImageButton.CommandParameterProperty, ".");
                 var nRuedasText = new Label { FontSize = 20, TextColor = Color.Gray };
                 // Shows SillaRuedas from the row item, between the wheelchair minus and plus
                 // buttons.
