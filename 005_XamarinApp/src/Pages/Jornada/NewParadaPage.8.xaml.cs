@@ -74,8 +74,8 @@ namespace XamarinApp.Pages.Jornada
         /// <summary>
         /// Builds a passenger-group cell: an orange marker beside a column holding the client name,
         /// the adult, child and baby rows, and the supplements and confirm buttons. Every part
-        /// binds to the cell's context, and each button's handler reads that context back from the
-        /// button itself.
+        /// binds to the cell's context, and each counter button's handler reads that context back
+        /// from the button itself.
         /// </summary>
         private ViewCell CrearCeldaPasajeros()
         {
@@ -273,11 +273,11 @@ namespace XamarinApp.Pages.Jornada
         }
 
         /// <summary>
-        /// Reads the service from the button's BindingContext and does nothing when it is null.
+        /// Reads the service selected in ServicePicker and does nothing when it is null.
         /// </summary>
         private async void MostrarSuplementosButton_Clicked(object sender, EventArgs e)
         {
-            ServiceDto hit = (ServiceDto)((Button)sender).BindingContext;
+            ServiceDto hit = ServicePicker.SelectedItem as ServiceDto;
             if (hit != null)
             {
                 // The progress indicator is switched on and off on the main thread around the
@@ -300,7 +300,7 @@ namespace XamarinApp.Pages.Jornada
 
         private async void ConfirmarButton_Clicked(object sender, EventArgs e)
         {
-            ServiceDto hit = (ServiceDto)((Button)sender).BindingContext;
+            ServiceDto hit = ServicePicker.SelectedItem as ServiceDto;
             if (hit != null)
             {
                 Departure.servicio = hit.codigo;
