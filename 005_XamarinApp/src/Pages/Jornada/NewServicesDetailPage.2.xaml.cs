@@ -43,7 +43,7 @@ namespace XamarinApp.Pages.Jornada
                     return false;
                 }
                 // The flag is set in memory before the prompts and the log call. The catch block
-                // leaves it as it is.
+                // clears it again.
                 service.IsServiceDone = true;
 
                 // Xamarin.Forms returns null from this prompt when it is cancelled, and `notas` is
@@ -92,6 +92,7 @@ namespace XamarinApp.Pages.Jornada
             {
                 // The full exception text goes to `EnviarError`, tagged with the service's
                 // `Parte`. The driver only sees a generic alert.
+                service.IsServiceDone = false;
                 AppService.EnviarError("Error al finalizar el servicio " + service.Parte, "Exception:" + string.Format("{0}", e));
                 await Application.Current.MainPage.DisplayAlert("Error", "No se pudo finalizar el servicio", "Ok");
                 return false;
@@ -195,12 +196,13 @@ namespace XamarinApp.Pages.Jornada
         }
 
         /// <summary>
-        /// This handler checks `cargando` but does not set it.
+        /// This handler checks `cargando` and sets it until the stop page is pushed.
         /// </summary>
         private async void stoppagesListView_Tapped(object sender, CollectionViewGestureEventArgs e)
         {
             if (cargando)
                 return;
+            cargando = true;
             try
             {
                 var stoppageTapped = e.Item as Stoppage;
@@ -236,6 +238,10 @@ namespace XamarinApp.Pages.Jornada
             catch (Exception error)
             {
                 AppService.EnviarError("Error al pulsar parada en servicio " + service.Parte, "Exception:" + string.Format("{0}", error));
+            }
+            finally
+            {
+                cargando = false;
             }
         }
     }
