@@ -936,20 +936,20 @@ Mantener presionado el punto para reordenar las paradas.", "Ok");
     /// <summary>
     /// Static switch for a modal indicator page. Setting it to true pushes indicator modally, and
     /// false pops the top modal page, each guarded by a ModalStack.Contains check on
-    /// _currentUserInterface. Neither push nor pop is awaited.
+    /// indicator. Neither push nor pop is awaited.
     /// </summary>
     public static bool useIndicator
     {
 			get { return _useIndicator; }
 			set { _useIndicator = value;
 				if (value) {
-					if (!_currentUserInterface.Navigation.ModalStack.Contains(_currentUserInterface))
+					if (!_currentUserInterface.Navigation.ModalStack.Contains(indicator))
 					{
 						_currentUserInterface.Navigation.PushModalAsync(indicator, true);
 					}
 				}
 				else {
-					if (_currentUserInterface.Navigation.ModalStack.Contains(_currentUserInterface))
+					if (_currentUserInterface.Navigation.ModalStack.Contains(indicator))
 					{
 						_currentUserInterface.Navigation.PopModalAsync(true);
 					}
