@@ -17,6 +17,7 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class NewServicesDetailPage : ContentPage
     {
+        private Color? colorDescServicioOriginal;
         /// <summary>
         /// Does nothing while service is null; otherwise every step runs inside one try block, so a
         /// failure part-way leaves the earlier labels filled and the rest untouched.
@@ -63,13 +64,23 @@ namespace XamarinApp.Pages.Jornada
                     lblLetreros.Text = service.Letreros;
                     // Lowercasing first makes the match case-insensitive, so "Salida aeropuerto"
                     // and "SALIDA" both turn the description text to the highlight colour.
+                    if (colorDescServicioOriginal == null) {
+                        colorDescServicioOriginal = lblDescServicio.TextColor;
+                    }
                     if (serviceDesc.ToLower().Contains("salida")) {
                         lblDescServicio.TextColor = Color.FromHex("#FFD36D");
+                    }
+                    else {
+                        lblDescServicio.TextColor = colorDescServicioOriginal.Value;
                     }
                     // An empty notes string hides the whole notes block, not just its label.
                     if (service.Observaciones.Length == 0)
                     {
                         Observaciones.IsVisible = false;
+                    }
+                    else
+                    {
+                        Observaciones.IsVisible = true;
                     }
                     // For service records whose IdEmpresa equals 62, the expander opens by
                     // default.
