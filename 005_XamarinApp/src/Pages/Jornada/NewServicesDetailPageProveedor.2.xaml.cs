@@ -214,7 +214,7 @@ namespace XamarinApp.Pages.Jornada
 
             finally
             {
-                AppService.FinalizandoServicio = true;
+                AppService.FinalizandoServicio = false;
 
                 // loading is cleared on every exit path, including the early return when stops
                 // remain.
