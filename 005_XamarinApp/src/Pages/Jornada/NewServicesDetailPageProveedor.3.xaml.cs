@@ -10,6 +10,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using DevExpress.XamarinForms.CollectionView;
@@ -40,8 +41,8 @@ namespace XamarinApp.Pages.Jornada
 		/// <summary>
 		/// Because this is async void, the constructors and Info_Clicked start it without waiting.
 		/// It fetches the route sheet for the view model's pasajeroTicketID, binds copies of each
-		/// row to the collection view, and then runs the pending-counter check. An exception
-		/// escapes to the synchronization context rather than to the caller.
+		/// row to the collection view, and then runs the pending-counter check. A fetch exception
+		/// is written to the debug output rather than escaping to the synchronization context.
 		/// </summary>
 		private async void setStoppages()
         {
@@ -109,9 +110,10 @@ namespace XamarinApp.Pages.Jornada
 			}
 			catch (Exception ex)
 			{
-				// The original exception is concatenated into the message as text, so it is not
-				// attached as InnerException, and the two steps below are skipped.
-				throw new Exception("Error al intentar obtener los datos " + ex);
+				// The exception is written to the debug output as text, and the two steps below
+				// are skipped.
+				System.Diagnostics.Debug.WriteLine("Error al intentar obtener los datos " + ex);
+				return;
 
 			}
 			// The flag is cleared before the pause, so the 4-second block happens at most once per
@@ -184,11 +186,11 @@ namespace XamarinApp.Pages.Jornada
 				totalPax.Text += DetalleSegmento.REN_ObsFinal;
 			}
 			// Segmentos[0] is the ticketSegPasajeros argument. double.Parse reads the strings
-			// using the device's current culture, and empty strings store 0.0 instead.
-			if (Segmentos[0].PUP_Longitud != "" && Segmentos[0].PUP_Latitud != "")
+			// using the invariant culture, and null or empty strings store 0.0 instead.
+			if (!string.IsNullOrEmpty(Segmentos[0].PUP_Longitud) && !string.IsNullOrEmpty(Segmentos[0].PUP_Latitud))
 			{
-				Xamarin.Essentials.Preferences.Set("PASAJEROLONGITUD", double.Parse(Segmentos[0].PUP_Longitud));
-				Xamarin.Essentials.Preferences.Set("PASAJEROLATITUD", double.Parse(Segmentos[0].PUP_Latitud));
+				Xamarin.Essentials.Preferences.Set("PASAJEROLONGITUD", double.Parse(Segmentos[0].PUP_Longitud, CultureInfo.InvariantCulture));
+				Xamarin.Essentials.Preferences.Set("PASAJEROLATITUD", double.Parse(Segmentos[0].PUP_Latitud, CultureInfo.InvariantCulture));
 			}
 			else
 			{
@@ -839,6 +841,7 @@ namespace XamarinApp.Pages.Jornada
 				ItemTemplate = new DataTemplate(LoadStoppageItemTemplate)
 			};
 			stoppagesListView.Tap += stoppagesListView_Tap;
+			stoppagesListView.DragItem += (s, a) => this.SetShuffle(true);
 			stoppagesListView.DropItem += stoppagesListView_DropItem;
 
 			totalPax = new Label
