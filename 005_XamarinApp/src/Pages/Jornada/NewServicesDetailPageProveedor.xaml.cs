@@ -306,6 +306,7 @@ namespace XamarinApp.Pages.Jornada
                         {
                             this.timer.Close();
                             this.timer.Dispose();
+                            this.timer = null;
                         }
                     }
                 });
@@ -337,9 +338,12 @@ namespace XamarinApp.Pages.Jornada
                 this.stoppagesListView.ItemsSource = null;
                 OnAppearing();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 cargando = false;
+                AppService.EnviarError("Ha habido un error al recargar el servicio con parte : " + service.Parte,
+                    $"Exception:{ex}");
+                OnAppearing();
             }
         }
 
@@ -355,6 +359,7 @@ namespace XamarinApp.Pages.Jornada
             {
                 this.timer.Close();
                 this.timer.Dispose();
+                this.timer = null;
             }
         }
 
