@@ -169,6 +169,7 @@ namespace XamarinApp.Pages.Jornada
                 // When another page is on top, this timer is shut down.
                 timer.Close();
                 timer.Dispose();
+                timer = null;
             });
         }
 
@@ -180,6 +181,7 @@ namespace XamarinApp.Pages.Jornada
             {
                 timer.Close();
                 timer.Dispose();
+                timer = null;
             }
         }
 
@@ -210,13 +212,26 @@ namespace XamarinApp.Pages.Jornada
 
         private async void Refrescar()
         {
-            var isConnected = await ConnectivityService.IsConnectionAvailableAsync();
+            try
+            {
+                var isConnected = await ConnectivityService.IsConnectionAvailableAsync();
 
-            // Pending changes are pushed only when a connection is available; the page reloads
-            // either way.
-            if (isConnected) await AppService.pushChangesAndReloadDbProveedor(true, true);
+                // Pending changes are pushed only when a connection is available; the page reloads
+                // either way.
+                if (isConnected) await AppService.pushChangesAndReloadDbProveedor(true, true);
 
-            OnAppearing();
+                OnAppearing();
+            }
+            catch (Exception ex)
+            {
+                if (AppService.GetConductor() != null)
+                    AppService.EnviarError(
+                        "Error en el evento de refrescar pagina de servicios del conductor " + AppService.GetConductor().Usuario,
+                        $"Exception:{ex}");
+                else
+                    AppService.EnviarError("Error en el evento de refrescar pagina de servicios ", $"Exception:{ex}");
+                OnAppearing();
+            }
         }
 
         private async void servicesListView_Tap(object sender, CollectionViewGestureEventArgs e)
