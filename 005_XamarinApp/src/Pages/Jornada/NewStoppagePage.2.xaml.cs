@@ -22,6 +22,7 @@ using Matcha.BackgroundService;
 using XamarinApp.Services;
 using XamarinApp.Services.Helpers;
 using System.IO;
+using System.Linq;
 
 namespace XamarinApp.Pages.Jornada
 {
@@ -351,10 +352,12 @@ namespace XamarinApp.Pages.Jornada
                 // Runs after the navigation above has finished, and only if no step threw.
                 await AppService.pushChangesAndReloadDb2(false, false);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Any failure is swallowed here, and the finally block still resets cargando and
-                // closes the popup.
+                // Any failure is logged and shown to the user, and the finally block still resets
+                // cargando and closes the popup.
+                AppService.EnviarError($"Error al confirmar clientes de la parada", $"Exception: {ex}");
+                await DisplayAlert("Error", "No se han podido confirmar los clientes", "Cerrar");
                 return;
             }
             finally
@@ -407,7 +410,8 @@ namespace XamarinApp.Pages.Jornada
                 NewStoppagePage page = new NewStoppagePage(this.stoppages, this.currentStoppage, servicio);
                 Navigation.InsertPageBefore(page, this);
                 await Navigation.PopAsync();
-                Navigation.RemovePage(this);
+                if (Navigation.NavigationStack.Contains(this))
+                    Navigation.RemovePage(this);
             }
         }
 
