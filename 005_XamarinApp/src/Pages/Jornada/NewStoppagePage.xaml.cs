@@ -393,7 +393,7 @@ namespace XamarinApp.Pages.Jornada
                     PhotoButton.IsEnabled = true;
                 }
 
-                if (currentStoppage.IsStopaggeDone && await AppService.isServiceStarted(currentStoppage.IdAlbaranCabecera) && !await AppService.isServiceStarted(currentStoppage.IdAlbaranCabecera))
+                if (currentStoppage.IsStopaggeDone && await AppService.isServiceStarted(currentStoppage.IdAlbaranCabecera) && !servicio.IsServiceDone)
                 {
                     FinalizarParadaButton.IsVisible = false;
                     FinalizarParadaButton.IsEnabled = false;
