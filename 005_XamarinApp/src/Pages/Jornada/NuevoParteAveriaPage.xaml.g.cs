@@ -25,14 +25,12 @@ namespace XamarinApp.Pages.Jornada {
         {
             var Vehiculos = await Services.AppService.GetVehiculosJornada();
 
-            if (Vehiculos == null || Vehiculos.Count == 0)
+            if (Vehiculos != null && Vehiculos.Count > 0)
             {
-                return;
+                VehiculoPicker.ItemsSource = Vehiculos;
+                VehiculoPicker.DisplayMember = "MatriculaNumero";
+                VehiculoPicker.SelectedIndex = 0;
             }
-
-            VehiculoPicker.ItemsSource = Vehiculos;
-            VehiculoPicker.DisplayMember = "MatriculaNumero";
-            VehiculoPicker.SelectedIndex = 0;
             
 
 
