@@ -134,8 +134,9 @@ namespace XamarinApp.Pages
             string dns1 = await this.DisplayActionSheet("ActionSheet: Send to?", "Cancel", null, "DNS1", "DNS2", "DNSBeta");
 
             dns = dns1;
-            // "Cancel" matches no case, so the address stays the same, but that text is still
-            // saved below.
+            // "Cancel" or no choice leaves the address and the saved server as they are.
+            if (dns == null || dns == "Cancel")
+                return;
             CambiarDNS(dns);
 
             //guardamos la dns
