@@ -193,10 +193,9 @@ namespace XamarinApp.Pages {
         }
         /// <summary>
         /// Opens the previous day's shift in read-only mode. With DATOS_DE already 2, it just
-        /// reopens the page. Otherwise it requires a connection and highlights the row. It sets
-        /// READ_ONLY and DATOS_DE to 2 before the fetch, then pushes changes, loads the last day's
-        /// data and stops the background service, because edits are not synced while viewing
-        /// another day.
+        /// reopens the page. Otherwise it requires a connection and highlights the row. It pushes
+        /// changes, loads the last day's data and stops the background service, because edits are
+        /// not synced while viewing another day. Only then does it set READ_ONLY and DATOS_DE to 2.
         /// </summary>
         async void btnAyer_Clicked(System.Object sender, System.EventArgs e) {
             LoadingPopup loading = new LoadingPopup("Cargando información de la jornada anterior...");
@@ -222,11 +221,11 @@ namespace XamarinApp.Pages {
                 ayerLayout.BackgroundColor = Color.LightGray;
                 ayer_image.Source = "ayer_selected.png";
                 ayerLabel.TextColor = Color.FromHex("#00A6FF");
-                AppService.READ_ONLY = true;
-                AppService.DATOS_DE = 2;
                 this.Navigation.ShowPopup(loading);
                 await AppService.pushChangesAndGetLastDayData();
                 BackgroundAggregatorService.StopBackgroundService();
+                AppService.READ_ONLY = true;
+                AppService.DATOS_DE = 2;
                 loading.CloseThis();
                 App.masterDetail.IsPresented = false;
                 App.masterDetail.Detail = new NavigationPage(new NewServicesPage());
@@ -327,13 +326,13 @@ namespace XamarinApp.Pages {
         /// answering No leaves no row highlighted.
         /// </summary>
         async void btnCerrarSesion_Clicked(System.Object sender, System.EventArgs e) {
+            LoadingPopup loading = new LoadingPopup("Guardando sus datos...");
             try {
                 resetSelected();
                 
                 
                 bool Resultado = await DisplayAlert("Estas seguro?", "Estas seguro que quieres cerrar sesión?", "Si", "No");
                 if (Resultado == true) {
-                    LoadingPopup loading = new LoadingPopup("Guardando sus datos...");
                     this.Navigation.ShowPopup(loading);
                     bool ConnectionAvailable =await ConnectivityService.IsConnectionAvailableAsync();
                     // Providers and offline devices skip the push, so their unsent changes are not
@@ -356,6 +355,7 @@ namespace XamarinApp.Pages {
                 }
                 
             } catch (Exception ex) {
+                loading.CloseThis();
                 AppService.EnviarError("Error al cerrar la sesión del conductor " + AppService.GetConductor().Codigo, "Exception:" + ex);
                 await DisplayAlert("Error", "Error al cerrar sesión. Vuelva a intentarlo","Ok");
             }
