@@ -7,6 +7,7 @@ using XamarinApp.Services;
 using Xamarin.Essentials;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using XamarinApp.Utils;
 using System.Net;
 using Xamarin.CommunityToolkit.UI.Views;
@@ -80,7 +81,7 @@ namespace XamarinApp.Pages {
             LoadingPopup popup = new LoadingPopup("Borrando caché...");
             try {
                 Navigation.ShowPopup(popup);
-                BorrarCache();
+                await BorrarCache();
                 await DisplayAlert("Hecho", "Caché borrada con éxito", "Ok");
             } catch(Exception ex) {
                 AppService.EnviarError("Error al borrar caché", $"Exception:{ex}");
@@ -92,6 +93,9 @@ namespace XamarinApp.Pages {
 
         private async void btnSeleccionDns_Clicked(object sender, EventArgs e) {
             string action = await DisplayActionSheet("ActionSheet: Send to?", "Cancel", null, "DNS1", "DNS2", "DNSBeta");
+            if (action == null || action == "Cancel") {
+                return;
+            }
             var dns = action;
             CambiarDNS(dns);
             Application.Current.Properties["DNS"] = dns;
@@ -131,7 +135,7 @@ namespace XamarinApp.Pages {
             }
         }
 
-        public async void BorrarCache() {
+        public async Task BorrarCache() {
             String directory = System.IO.Path.GetTempPath();
             if (Directory.Exists(directory)) {
                 Directory.Delete(directory, true);
@@ -311,6 +315,10 @@ namespace XamarinApp.Pages {
                     AppService.READ_ONLY = false;
                     Application.Current.MainPage = new MainPage();
                 }
+            } catch (Exception ex) {
+                popup.CloseThis();
+                await DisplayAlert("Error", "No se ha podido iniciar sesión, inténtelo más tarde", "Ok");
+                AppService.EnviarError("Error al autenticarse", $"Exception:{ex}");
             } finally {
                 popup.CloseThis();
             }
@@ -388,6 +396,12 @@ namespace XamarinApp.Pages {
                     var user = Application.Current.Properties["user"].ToString();
                     var pass = Application.Current.Properties["pass"].ToString();
 
+                    if (!user.Equals(loginRequest.Username) || !pass.Equals(loginRequest.Password)) {
+                        popup.CloseThis();
+                        await DisplayAlert("Acción no disponible", "Debe hacer login con conexión", "Ok");
+                        return;
+                    }
+
                     var CodEmpresa = General.ConvertObject(user.Substring(0, 3), -1L);
                     var CodProv = General.ConvertObject(user.Substring(3, 3), -1L);
                     var CodCond = General.ConvertObject(user.Substring(6), -1L);
@@ -412,6 +426,10 @@ namespace XamarinApp.Pages {
                     Application.Current.MainPage = new MainPage();
                     popup.CloseThis();
                 }
+            } catch (Exception ex) {
+                popup.CloseThis();
+                await DisplayAlert("Error", "No se ha podido iniciar sesión, inténtelo más tarde", "Ok");
+                AppService.EnviarError("Error al autenticarse", $"Exception:{ex}");
             } finally {
                 popup.CloseThis();
             }
@@ -436,10 +454,10 @@ namespace XamarinApp.Pages {
                 string PF = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 var fileName = PF + "/" + "report.pdf";
 
-                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (FtpWebResponse response = (FtpWebResponse)await request.GetResponseAsync())
                 using (Stream responseStream = response.GetResponseStream())
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Create)) {
-                    responseStream.CopyTo(fileStream);
+                    await responseStream.CopyToAsync(fileStream);
                 }
 
                 if (Device.RuntimePlatform == Device.Android) {
@@ -447,9 +465,13 @@ namespace XamarinApp.Pages {
                 } else {
                     await Navigation.PushAsync(new PdfPage(fileName));
                 }
-            } catch (Exception) {
-                await DisplayAlert("Atención", "No se ha encontrado hoja para este usuario y esta contraseña, revise sus credenciales", "Ok");
-
+            } catch (Exception ex) {
+                if (ex is WebException we && we.Response is FtpWebResponse fr && fr.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable) {
+                    await DisplayAlert("Atención", "No se ha encontrado hoja para este usuario y esta contraseña, revise sus credenciales", "Ok");
+                } else {
+                    AppService.EnviarError("Error al descargar hoja de trabajo", $"Exception:{ex}");
+                    await DisplayAlert("Error", "No se ha podido descargar la hoja de trabajo, inténtelo más tarde", "Ok");
+                }
             }
         }
     }
