@@ -44,6 +44,7 @@ namespace XamarinApp.Pages
             try
             {
                 this.stoppageViewModel = stoppageViewModel;
+                this.stoppage = stoppageViewModel.Stoppage;
 
                 // Caps the displayed photo at 400 units tall: once layout makes it taller,
                 // HeightRequest is pinned to 400.
@@ -221,16 +222,19 @@ namespace XamarinApp.Pages
                     // Cancelling the camera gives null, which leaves the page unchanged.
                     if (photo == null) return;
 
-                    var stream = photo.GetStream();
                     MemoryStream editStreamm = new MemoryStream();
-                    stream.CopyTo(editStreamm);
+                    using (var stream = photo.GetStream())
+                    {
+                        stream.CopyTo(editStreamm);
+                    }
+                    photo.Dispose();
                     // Storing the bytes on the stop makes the next press take the save branch.
                     stoppage.ImageStream = editStreamm.ToArray();
+                    var photoBytes = stoppage.ImageStream;
 
-                    // The preview reopens the photo's own stream each time it loads, independent
-                    // of the copied bytes.
+                    // The preview opens a new stream over the copied bytes each time it loads.
                     var imagesr = ImageSource.FromStream(() => {
-                        return photo.GetStream();
+                        return new MemoryStream(photoBytes);
                     });
 
                     PhotoImage.Source = imagesr;
