@@ -114,12 +114,6 @@ namespace XamarinApp.Pages
                 }
             };
 
-            // This label uses the same text and visibility paths as the last label in the extras
-            // row, but it has no one-line limit. Its font size of 15 is set after creation and
-            // replaces the Large size the helper applied.
-            var elevatorInlineLabel = CreateExtraLabel("ElevadorMostrar", "VerElevador", new Thickness(0d), false);
-            elevatorInlineLabel.FontSize = 15d;
-
             // Right margins of 10 separate the first pairs. The last labels use zero margin.
             var extrasRow = new StackLayout
             {
@@ -135,7 +129,6 @@ namespace XamarinApp.Pages
                     CreateExtraLabel("RuedasMostrar", "VerSillaRuedas", new Thickness(0d, 0d, 10d, 0d), true),
                     CreateExtraIcon("silla_bebe.png", "VerSillaBebes"),
                     CreateExtraLabel("SillitasMostrar", "VerSillaBebes", new Thickness(0d), true),
-                    elevatorInlineLabel,
                     CreateExtraIcon("silla_ninos.png", "VerSillaNinos"),
                     CreateExtraLabel("SillaNinoMostrar", "VerSillaNinos", new Thickness(0d), true),
                     CreateExtraIcon("elevador.png", "VerElevador"),
