@@ -373,7 +373,7 @@ namespace XamarinApp.Pages
                 {
                     for (var i = newPosition; i < oldPosition; i++)
                     {
-                        serviceDetailViewModel.Stopagges[(int)i - 1].Orden = i;
+                        serviceDetailViewModel.Stopagges[(int)i - 1].Orden = i + 1;
                         serviceDetailViewModel.Stopagges[(int)i - 1].sync = true;
                         await AppService.updateStopagge(serviceDetailViewModel.Stopagges[(int)i - 1]);
                     }
@@ -382,7 +382,7 @@ namespace XamarinApp.Pages
                 {
                     for (var i = newPosition; i > oldPosition; i--)
                     {
-                        serviceDetailViewModel.Stopagges[(int)i - 1].Orden = i;
+                        serviceDetailViewModel.Stopagges[(int)i - 1].Orden = i - 1;
                         serviceDetailViewModel.Stopagges[(int)i - 1].sync = true;
                         await AppService.updateStopagge(serviceDetailViewModel.Stopagges[(int)i - 1]);
                     }
