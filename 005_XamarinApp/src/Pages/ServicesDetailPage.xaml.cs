@@ -79,6 +79,7 @@ namespace XamarinApp.Pages
                         // A new view model is built around the refreshed service. Its stops are
                         // loaded further down only if its Stopagges list is null at that point.
                         serviceDetailViewModel = new ServiceDetailViewModel(Service);
+                        BindingContext = serviceDetailViewModel;
                     }
                 }
 
@@ -2834,8 +2835,8 @@ namespace XamarinApp.Pages
 
                 // When the workday configuration's restriccion_servicios flag is set, this service
                 // cannot be started, ended or given a parking place until the previous service is
-                // done. When IndexOf gave -1, the test runs against the first service.
-                if (!previousService.IsServiceDone && servicePosition != 0 &&
+                // done. When IndexOf gave -1, the test is skipped.
+                if (!previousService.IsServiceDone && servicePosition > 0 &&
                     AppService.jornadaInicioConf.restriccion_servicios)
                 {
                     StartServiceButton.IsVisible = false;
