@@ -242,8 +242,8 @@ namespace XamarinApp.Pages
             // only; the access check below still runs.
             try
             {
+                service = await App.BaseDatosLocal.GetServiceAsync(App.CurrentServiceCode);
                 info.Text = $"Servicio: {this.service.CodServicio}";
-                service = await App.BaseDatosLocal.GetServiceAsync(service.CodServicio);
                 this.serviceRelationship = this.service.GetServiceRelationship();
                 this.nextServiceRelationship = this.service.GetNextServiceRelationship();
                 this.serviceHistory = this.service.GetServiceHistory();
@@ -290,6 +290,10 @@ namespace XamarinApp.Pages
                     }
                     accesControlWithTime.Add(timeEnd);
                 }
+            }
+            if (accesControlWithTime.Count == 0)
+            {
+                return;
             }
             // Linear scan for the latest end; it starts from the first collected end.
             DateTime lastTime = accesControlWithTime[0];
@@ -373,12 +377,12 @@ namespace XamarinApp.Pages
             {
                 this.automaticStatusLogic.UpdateLocation(location);
             }
-            // Both checks run on thread-pool tasks, and Task.WaitAll blocks the current thread
-            // until both finish. The work-order result is acted on first; the activity list is
+            // The work-order check starts on the current thread and the time-range check on a
+            // thread-pool task; both are awaited together. The work-order result is acted on first; the activity list is
             // shown only after it passes, and the time-range result is checked after that.
-            Task<bool> confirmOde = Task.Run(() => this.ConfirmationOde(e));
+            Task<bool> confirmOde = this.ConfirmationOde(e);
             Task<bool> confirmRangoTime = Task.Run(() => this.ConfirmaRangoTime());
-            Task.WaitAll(confirmOde, confirmRangoTime);
+            await Task.WhenAll(confirmOde, confirmRangoTime);
             bool confirmOdeBool = confirmOde.Result;
             bool confirmRangoTimeBool = confirmRangoTime.Result;
             if (confirmOdeBool == false || this.indicatorXaml.IsVisible)
@@ -464,6 +468,7 @@ namespace XamarinApp.Pages
         private async Task<bool> ConfirmationOde(SwipeStatusUpdatedEventArgs e)
         {
             string odeAlert = "";
+            await LoadServicesPage();
             bool hasOdeExceptions = await confirmationLogic.Exec(e);
             if (serviceTable.OdeExceptionsType == OdeExceptionsType.Aviso && hasOdeExceptions)
             {
@@ -649,8 +654,7 @@ namespace XamarinApp.Pages
         /// <summary>
         /// Asks the location repository for a configurator. Null shows a retry prompt that pops the
         /// page if declined; an empty service URL shows an error that pops the page; otherwise
-        /// App.BaseURL is set and login runs. After a successful login GetDataApiAndHandleToken
-        /// calls this method again.
+        /// App.BaseURL is set and login runs. A successful login then reloads the local services.
         /// </summary>
         async void GetDataAPI()
         {
@@ -703,7 +707,7 @@ namespace XamarinApp.Pages
         /// <summary>
         /// On a successful login, features for the current service go into App.AvailableFeatures.
         /// Pending material is processed on a thread-pool task that is not awaited when bicycles
-        /// are required. Local services are then deleted and reloaded before GetDataAPI runs again.
+        /// are required. Local services are then deleted and reloaded.
         /// A failed login opens the login page modally.
         /// </summary>
         async Task GetDataApiAndHandleToken()
@@ -720,7 +724,6 @@ namespace XamarinApp.Pages
                 await App.BaseDatosLocal.DeleteServices();
                 await CargaViewModel.CargaServiciosLocal();
                 App.IsService = true;
-                GetDataAPI();
             }
             else
             {
@@ -766,8 +769,8 @@ namespace XamarinApp.Pages
 
         /// <summary>
         /// Releases and taps while the indicator is visible are ignored. Online, the relationship
-        /// is fetched again by id, but its CurrentStatus is replaced each time with the status held
-        /// locally before the fetch; the loop refetches every 100 ms until that status is Started.
+        /// is fetched again by id and its CurrentStatus is replaced with the status held locally
+        /// before the fetch; if that is not Started, it is fetched once more after 100 ms.
         /// The closing steps at the end of the method run on every path that does not return early,
         /// offline ones included.
         /// </summary>
@@ -794,10 +797,10 @@ namespace XamarinApp.Pages
                     {
                         await Task.Delay(100);
                         this.serviceRelationship = await this.apiService.GetServiceRelationship(this.serviceRelationship.Id);
-                        this.serviceRelationship.CurrentStatus = auxStatus;
+                        cionfirm = true;
                     }
                 } while (cionfirm == false);
-                if (this.serviceRelationship.CurrentStatus != RelationshipStatus.Started)
+                if (this.serviceRelationship.CurrentStatus == RelationshipStatus.Started)
                 {
                     swipeFinalizar.IsEnabled = false;
                     // Route orders without a bicycle reading block the finish. The message lists
@@ -834,15 +837,15 @@ namespace XamarinApp.Pages
                         }
                         string descTerminalMessage = null;
                         List<RouteTerminalMessage> routeTerminalMessages = new List<RouteTerminalMessage>();
-                        // When DescripcionXaml returns false, a background loop fades the
-                        // indicator out and shows the alert box every 500 ms until the token is
-                        // cancelled, and the handler returns without running the closing steps.
+                        // When DescripcionXaml returns false, after 500 ms the indicator fades
+                        // out and the alert box is shown once on the main thread, and the handler
+                        // returns without running the closing steps.
                         if (!this.DescripcionXaml(out descTerminalMessage, out routeTerminalMessages))
                         {
                             var tokenSource2 = new CancellationTokenSource();
                             CancellationToken ct = tokenSource2.Token;
 
-                            _ = Task.Run(async () =>
+                            _ = MainThread.InvokeOnMainThreadAsync(async () =>
                             {
                                 while (true)
                                 {
@@ -855,8 +858,9 @@ namespace XamarinApp.Pages
                                     indicatorXaml.IsVisible = false;
                                     boxAlert.IsVisible = true;
                                     await boxAlert.FadeTo(1);
+                                    tokenSource2.Cancel();
                                 }
-                            }, tokenSource2.Token);
+                            });
                             return;
                         }
                         // The title defaults by destination, but the concept's name replaces it
