@@ -58,7 +58,7 @@ namespace XamarinApp.Pages
             ViewModel.EndDescansoCommand.Execute(null);
             ViewModel.EndDescansoVisibility = false;
             StartDescansoButton.IsVisible = true;
-            EndWorkingDayButton.IsVisible = false;
+            EndWorkingDayButton.IsVisible = true;
         }
         void OnHMD_Clicked(object sender, EventArgs e)
         {
