@@ -4,7 +4,6 @@ using Xamarin.Forms;
 
 namespace XamarinApp.Pages
 {
-    [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     [global::Xamarin.Forms.Xaml.XamlFilePath("Pages\\Jornada\\ServicesPage.xaml")]
     public partial class ServicesPage : global::Xamarin.Forms.ContentPage
     {
