@@ -177,14 +177,14 @@ namespace XamarinApp.Pages
                 }
                 else
                 {
-                    if (workDay)
+                    if (workDay && AppService.CurrentWorkDay == 3)
                     {
                         if (AppService.CurrentWorkDay == 3)
                         {
                             EndDescansoButton.IsVisible = true;
                         }
                     }
-                    else if (workDay)
+                    else if (workDay && AppService.CurrentWorkDay == 4)
                     {
                         if (AppService.CurrentWorkDay == 4)
                         {
@@ -407,6 +407,9 @@ namespace XamarinApp.Pages
             var ans = await DisplayAlert("Estas seguro?", "Estas seguro que quieres cerrar sesión?", "Si", "No");
             if (ans)
             {
+                timer?.Stop();
+                timer?.Dispose();
+                timer = null;
                 Application.Current.MainPage = new LoginPage();
             }
         }
@@ -483,6 +486,9 @@ namespace XamarinApp.Pages
         /// </summary>
         private async void RefreshView_Refreshing(object sender, EventArgs e)
         {
+            timer?.Stop();
+            timer?.Dispose();
+            timer = null;
             Xamarin.Forms.Application.Current.MainPage = new MainPage();
         }
 
