@@ -68,6 +68,7 @@ namespace XamarinApp.Pages
                 // Keeps the display awake while the recipient signs.
                 DeviceDisplay.KeepScreenOn = true;
                 this.stoppageViewModel = stoppageViewModel;
+                this.stoppage = stoppageViewModel.Stoppage;
                 if (stoppageViewModel.ImageFile != null)
                 {
                     signatureView.IsVisible = false;
