@@ -126,7 +126,7 @@ namespace XamarinApp.Pages
 
                 if (entrySugerencia.Text.Length > 255)
                 {
-                    entrySugerencia.Text = entrySugerencia.Text.Substring(0, 254);
+                    entrySugerencia.Text = entrySugerencia.Text.Substring(0, 255);
                 }
 
                 var version = XamarinApp.Services.AppService.VERSION_APP;
@@ -149,6 +149,7 @@ namespace XamarinApp.Pages
                 catch (Exception)
                 {
                     await DisplayAlert("Error", "Error al enviar la sugerencia, vuelva a intentarlo", "Ok");
+                    return;
                 }
 
                 entrySugerencia.Text = "";
