@@ -57,10 +57,6 @@ namespace XamarinApp.Services
                 // Any failure in the probe counts as unreachable.
                 return false;
             }
-            finally
-            {
-                CrossConnectivity.Current?.Dispose();
-            }
 
         }
 
