@@ -53,8 +53,8 @@ namespace XamarinApp.Services.Helpers
                         // SMTP_SERVIDOR on the next line throws, which lands in the catch.
                         configuracionGeneral = configuracion.FirstOrDefault();
                     }
-                    var mail = new MailMessage();
-                    var SmtpServer = new SmtpClient(configuracionGeneral.SMTP_SERVIDOR);
+                    using var mail = new MailMessage();
+                    using var SmtpServer = new SmtpClient(configuracionGeneral.SMTP_SERVIDOR);
 
                     MailAddress Email;
 
