@@ -56,7 +56,7 @@ namespace XamarinApp.Services.Helpers
             catch (Exception ex)
             {
 
-                AppService.EnviarError("Error al actualizar automaticamente información del conductor " + AppService.GetConductor().Usuario, "Exception:" + ex.ToString());
+                AppService.EnviarError("Error al actualizar automaticamente información del conductor " + AppService.GetConductor()?.Usuario, "Exception:" + ex.ToString());
 
             }
             return true;
