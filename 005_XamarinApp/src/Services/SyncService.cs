@@ -165,11 +165,11 @@ namespace XamarinApp.Services
             return logServiceAPI.getWorkDayLogs(accesToken, idConductor, estado);
         }
 
-        public Task<List<WorkDayRequest>> getLastStartedWorkDayRequest(string accesToken, long idConductor)
+        public async Task<List<WorkDayRequest>> getLastStartedWorkDayRequest(string accesToken, long idConductor)
         {
             try
             {
-                return logServiceAPI.getLastStartedWorkDayLog(accesToken, idConductor); 
+                return await logServiceAPI.getLastStartedWorkDayLog(accesToken, idConductor); 
             }
             catch (Exception)
             {
