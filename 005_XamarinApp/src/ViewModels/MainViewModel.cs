@@ -292,7 +292,7 @@ namespace XamarinApp.ViewModels
         void Clear()
         {
             ResultTextColor = "#D3D3D3";
-            Years = Months = Days = TotalMonths = TotalWeeks = TotalDays = TotalHours = TotalMinutes = 0;
+            Years = Months = Days = TotalMonths = TotalWeeks = TotalDays = TotalHours = TotalMinutes = TotalSeconds = 0;
             ShareAgeOpacity = 0.55;
             ShareEnabled = false;
             // Marks that results were wiped, which makes the next successful calculation eligible
