@@ -74,6 +74,7 @@ namespace XamarinApp.ViewModels
             }
             catch (Exception e)
             {
+                Service.IsServiceStarted = false;
                 AppService.EnviarError("Error al empezar el servicio " + service.Parte, $"Exception:{e}");
                 await Application.Current.MainPage.DisplayAlert("Error", "No se puede iniciar el servicio", "Cerrar");
             }
@@ -121,6 +122,7 @@ namespace XamarinApp.ViewModels
             }
             catch (Exception e)
             {
+                Service.IsServiceDone = false;
                 AppService.EnviarError("Error al finalizar el servicio " + service.Parte, $"Exception:{e}");
                 await Application.Current.MainPage.DisplayAlert("Error", "No se pudo finalizar el servicio", "Ok");
             }
