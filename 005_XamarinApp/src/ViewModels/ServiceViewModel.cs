@@ -225,11 +225,10 @@ namespace XamarinApp.ViewModels
                 {
                     teclado = Keyboard.Numeric;
 
-                    // A maxLength of -1 means the text has no length limit. int.Parse throws on a
-                    // cancelled (null) or non-numeric answer, which ends the whole questionnaire
-                    // with an exception.
+                    // A maxLength of -1 means the text has no length limit. A cancelled (null) or
+                    // non-numeric answer shows mensajeError and asks again.
                     var result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado);
-                    int resultInt = int.Parse(result);
+                    int resultInt = await LeerEntero(i, result, teclado);
                     bool check = true;
 
 
@@ -242,13 +241,13 @@ namespace XamarinApp.ViewModels
                         {
                             await Application.Current.MainPage.DisplayAlert("Error", i.mensajeError, "Ok");
                             result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado);
-                            resultInt = int.Parse(result);
+                            resultInt = await LeerEntero(i, result, teclado);
                         }
                         else if (i.max != -1 && resultInt > i.max)
                         {
                             await Application.Current.MainPage.DisplayAlert("Error", i.mensajeError, "Ok");
                             result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado);
-                            resultInt = int.Parse(result);
+                            resultInt = await LeerEntero(i, result, teclado);
                         }
                         else
                         {
@@ -321,6 +320,17 @@ namespace XamarinApp.ViewModels
             return request;
         }
 
+        private async Task<int> LeerEntero(Pregunta i, string result, Keyboard teclado)
+        {
+            int value;
+            while (!int.TryParse(result, out value))
+            {
+                await Application.Current.MainPage.DisplayAlert("Error", i.mensajeError, "Ok");
+                result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado);
+            }
+            return value;
+        }
+
         private async void OnEndWorkingDay(object sender)
         {
             // The popup is only shown after the checks have passed, but the finally block closes
@@ -333,7 +343,7 @@ namespace XamarinApp.ViewModels
 
                 // Only element 0 of the last work-day log is read. Estado 2 is taken as an already
                 // finished day, and the flow stops with an alert.
-                if (currentWorkingDayStatus[0].Estado == 2)
+                if (currentWorkingDayStatus.Count > 0 && currentWorkingDayStatus[0].Estado == 2)
                 {
                     await Application.Current.MainPage.DisplayAlert("Error", "La jornada ya está finalizada", "OK");
                     return;
@@ -475,8 +485,13 @@ namespace XamarinApp.ViewModels
 
                     var result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado, i.valorDefecto);
 
-                    // As in the start questionnaire, a cancelled text prompt gives null here, and
-                    // ToString throws.
+                    // A cancelled text prompt gives null here, so mensajeError is shown and the
+                    // question is asked again.
+                    while (result == null)
+                    {
+                        await Application.Current.MainPage.DisplayAlert("Error", i.mensajeError, "Ok");
+                        result = await Application.Current.MainPage.DisplayPromptAsync(i.concepto, i.pregunta, "OK", "Cancel", i.valorDefecto, -1, teclado, i.valorDefecto);
+                    }
                     i.resultado = result.ToString();
                 }
                 else if (i.tipoRetorno == typeof(DateTime).ToString())
@@ -616,10 +631,8 @@ namespace XamarinApp.ViewModels
                     }
                     else
                     {
-                        // The string is built from day, month and year without leading zeros, and
-                        // DateTime.Parse reads it with the current culture's field order; the time
-                        // part is midnight.
-                        jornadaFin.FechaEstructura = DateTime.Parse(DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year);
+                        // Today's date is used; the time part is midnight.
+                        jornadaFin.FechaEstructura = DateTime.Today;
                     }
                 }
 
@@ -636,12 +649,17 @@ namespace XamarinApp.ViewModels
             }
             else
             {
-                jornadaFin.FechaEstructura = DateTime.Parse(DateTime.Now.Day + "-" + DateTime.Now.Month + "-" + DateTime.Now.Year);
+                jornadaFin.FechaEstructura = DateTime.Today;
             }
 
             // Unlike the other builders, this one calls GetCurrentLocation without first checking
             // IsLocationAvailable.
             var loc = await GeolocationService.GetCurrentLocation();
+
+            if (loc == null)
+            {
+                return null;
+            }
 
             jornadaFin.LAT = loc.Latitude.ToString();
             jornadaFin.LON = loc.Longitude.ToString();
