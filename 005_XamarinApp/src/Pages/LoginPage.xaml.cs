@@ -161,7 +161,7 @@ namespace XamarinApp.Pages
             try
             {
                 this.Navigation.ShowPopup(popup);
-                loginViewModel.BorrarCache();
+                await loginViewModel.BorrarCache();
                 await this.DisplayAlert("Hecho", "Caché borrada con éxito", "Ok");
             }
             catch (Exception ex)

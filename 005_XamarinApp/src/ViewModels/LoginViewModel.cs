@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows.Input;
 using Matcha.BackgroundService;
 using XamarinApp.LocalDB;
@@ -285,7 +286,7 @@ namespace XamarinApp.ViewModels
 
         public event PropertyChangedEventHandler PropertyChanged = delegate {};
 
-        public async void BorrarCache()
+        public async Task BorrarCache()
         {
 
             string folderCache = System.IO.Path.Combine(System.IO.Path.GetTempPath());
