@@ -625,18 +625,22 @@ namespace XamarinApp.Pages.Jornada {
         /// <summary>
         /// DATOS_DE picks the sync: 1 pushes changes and reloads services only, 2 fetches the last
         /// day's data, and any other value fetches the next day's. Without a connection the sync is
-        /// skipped, but the page still reloads.
+        /// skipped, and a failed sync is reported; the page reloads either way.
         /// </summary>
         private async void Refrescar() {
-            bool isConnected = await ConnectivityService.IsConnectionAvailableAsync();
-            if (isConnected) {
-                if (AppService.DATOS_DE == 1) {
-                    await AppService.pushChangesAndReloadDb2(refreshIcon: true, servicesOnly: true);
-                } else if (AppService.DATOS_DE == 2) {
-                    await AppService.pushChangesAndGetLastDayData();
-                } else {
-                    await AppService.pushChangesAndGetNextDayData();
+            try {
+                bool isConnected = await ConnectivityService.IsConnectionAvailableAsync();
+                if (isConnected) {
+                    if (AppService.DATOS_DE == 1) {
+                        await AppService.pushChangesAndReloadDb2(refreshIcon: true, servicesOnly: true);
+                    } else if (AppService.DATOS_DE == 2) {
+                        await AppService.pushChangesAndGetLastDayData();
+                    } else {
+                        await AppService.pushChangesAndGetNextDayData();
+                    }
                 }
+            } catch (Exception ex) {
+                AppService.EnviarError("Error al refrescar los servicios", $"Exception:{ex}");
             }
 
             // Calling OnAppearing directly reruns the whole load, including CargarTimer, which
@@ -699,6 +703,7 @@ namespace XamarinApp.Pages.Jornada {
                     // Another page is on top, so the timer is released.
                     timer.Close();
                     timer.Dispose();
+                    timer = null;
                 }
             });
         }
