@@ -1015,11 +1015,13 @@ namespace XamarinApp.Pages.Jornada
                 stoppagesListView.ItemsSource = null;
                 OnAppearing();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // A sync failure skips OnAppearing, so cargando is cleared here; the exception is
-                // not reported.
+                // A sync failure is reported, and the reload still runs so the timer is set up
+                // again.
                 cargando = false;
+                AppService.EnviarError("Ha habido un error al recargar el servicio con parte : " + service.Parte, $"Exception:{ex}");
+                OnAppearing();
             }
         }
 
