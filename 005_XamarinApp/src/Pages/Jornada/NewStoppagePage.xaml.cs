@@ -11,6 +11,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -667,10 +668,11 @@ namespace XamarinApp.Pages.Jornada
                     return;
                 }
 
-                // Dots are turned into commas before General.ConvertObject, so "39.5" is passed as
-                // "39,5". A parse or map failure ends in the catch alert.
-                var latitud = General.ConvertObject<double>(currentStoppage.Latitud.Replace(".", ","));
-                var longitud = General.ConvertObject<double>(currentStoppage.Longitud.Replace(".", ","));
+                // Commas are turned into dots and read with the invariant culture, so "39,5" and
+                // "39.5" both give 39.5; text that doesn't parse gives 0. A map failure ends in the
+                // catch alert.
+                double.TryParse(currentStoppage.Latitud.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double latitud);
+                double.TryParse(currentStoppage.Longitud.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double longitud);
 
                 Location location = new Location(latitud, longitud);
 

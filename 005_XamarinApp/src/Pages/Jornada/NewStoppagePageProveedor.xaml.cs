@@ -8,6 +8,7 @@
  * handlers set and clear it around their awaits.
  */
 using System;
+using System.Globalization;
 using System.IO;
 using System.Threading.Tasks;
 using Xamarin.Essentials;
@@ -540,10 +541,10 @@ namespace XamarinApp.Pages.Jornada
                 return;
             }
 
-            // Dots become commas before conversion, so "41.38" is passed as "41,38". 0 is the
-            // fallback if the conversion fails.
-            double lat = General.ConvertObject<double>(latitud.Replace(".", ","), 0);
-            double lon = General.ConvertObject<double>(longuitud.Replace(".", ","), 0);
+            // Commas become dots and the invariant culture reads them, so "41,38" and "41.38"
+            // both give 41.38. 0 is the fallback if the conversion fails.
+            double.TryParse(latitud.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double lat);
+            double.TryParse(longuitud.Replace(",", "."), NumberStyles.Float, CultureInfo.InvariantCulture, out double lon);
 
             var location = new Location(lat, lon);
             // Xamarin.Essentials opens the platform's map app at the stop's coordinates.
