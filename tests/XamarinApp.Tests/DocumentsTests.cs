@@ -33,6 +33,14 @@ namespace XamarinApp.Tests
         }
 
         [Fact]
+        public async Task StopMapOpensAtTheStopsCoordinates()
+        {
+            var stop = await StopPage(101, 1011);
+            Start.Tap(stop, "OpenMapButton_Clicked");
+            await Start.Until(() => Xamarin.Essentials.Opened.Requests.Contains("geo:39.5517,2.7388"));
+        }
+
+        [Fact]
         public async Task SignatureIsSavedAsTheStopsPicture()
         {
             var stop = await StopPage(101, 1012);

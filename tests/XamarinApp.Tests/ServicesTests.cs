@@ -59,6 +59,21 @@ namespace XamarinApp.Tests
         }
 
         [Fact]
+        public async Task StopTappedTwiceOpensOnce()
+        {
+            var page = ServicesPage(await Start.LoggedIn());
+            await Start.TapRow<Service>(page, "servicesListView", s => s.Id == 102);
+            var detail = await Start.Opened<NewServicesDetailPage>(page);
+            var rows = Start.Native(Start.Field<DXCollectionView>(detail, "stoppagesListView"));
+            await Start.Until(() => rows.Rows.Count > 0 && !Start.Field<bool>(detail, "cargando"));
+            rows.PerformItemClick(0);
+            rows.PerformItemClick(0);
+            var stop = await Start.Opened<NewStoppagePage>(detail);
+            await Start.Until(() => !Start.Field<bool>(stop, "cargando") && !Start.Field<bool>(detail, "cargando"));
+            Assert.Single(detail.Navigation.NavigationStack.OfType<NewStoppagePage>());
+        }
+
+        [Fact]
         public async Task ServiceEndsOnlyOnceItsStopsAreFinished()
         {
             var page = await Start.DayStarted();
@@ -72,6 +87,12 @@ namespace XamarinApp.Tests
 
             await Start.FinishStops(detail);
             Assert.True(await AppService.isStoppageDone(1011) && await AppService.isStoppageDone(1012));
+            // A finished stop of the open service shows its notes for editing.
+            await Start.TapRow<Stoppage>(detail, "stoppagesListView", s => s.Id == 1011);
+            var done = await Start.Opened<NewStoppagePage>(detail);
+            await Start.Until(() => !Start.Field<bool>(done, "cargando"));
+            Assert.False(Start.Field<Entry>(done, "notasEntry").IsReadOnly);
+            await detail.Navigation.PopAsync();
             await Start.Click(detail, "EndServiceButton", "OnEndService");
             await Start.Until(() => AppService.isServiceDone(101).Result);
         }
@@ -116,7 +137,7 @@ namespace XamarinApp.Tests
             Start.Tap(stopPage, "FinalizarParadaButton_Clicked");
             await Start.Until(() => AppService.isStoppageDone(2011).Result && detail.Navigation.NavigationStack.Last() == detail);
             await Start.Click(detail, "EndServiceButton", "EndServiceButton_Clicked");
-            await Start.Until(() => AppService.isServiceDone(201).Result);
+            await Start.Until(() => AppService.isServiceDone(201).Result && !AppService.FinalizandoServicio);
         }
 
         [Fact]
