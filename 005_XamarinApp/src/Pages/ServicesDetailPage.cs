@@ -11,7 +11,7 @@ namespace XamarinApp.Pages
 {
     public partial class ServicesDetailPage
     {
-        private sealed partial class rp
+        private sealed partial class StoppageRowTemplate
         {
             /// <summary>
             /// Builds a fresh set of controls and bindings on each call, so no view is shared

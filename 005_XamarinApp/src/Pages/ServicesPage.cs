@@ -13,7 +13,7 @@ namespace XamarinApp.Pages
 {
         public partial class ServicesPage : ContentPage
         {
-                private sealed partial class sd
+                private sealed partial class ServiceRowTemplate
                 {
                         /// <summary>
                         /// Attaches one binding and hands back the same view, so the call can sit

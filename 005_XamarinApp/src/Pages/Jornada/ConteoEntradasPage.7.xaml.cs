@@ -16,7 +16,7 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class ConteoEntradasPage : ContentPage
     {
-        private sealed partial class tz
+        private sealed partial class CustomerCellTemplate
         {
             /// <summary>
             /// Each call yields a new ViewCell with its own views, so nothing is shared between

@@ -15,7 +15,7 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class NewParadaPage
     {
-        private sealed partial class vi
+        private sealed partial class ClientCellTemplate
         {
             /// <summary>
             /// Creates a fresh ViewCell and visual tree on every call, so each list item gets its

@@ -15,7 +15,7 @@ using Xamarin.Forms.Internals;
 namespace XamarinApp.Pages.Jornada {
 
     public partial class NewParadaPage : ContentPage {
-        private sealed partial class vj {
+        private sealed partial class ClientRowTemplate {
             internal object LoadDataTemplate()
             {
                 // A new NameScope is made on each call, so every row built from this template has

@@ -1,6 +1,6 @@
 namespace XamarinApp.Pages.Jornada {
 public partial class NewParadaPage : global::Xamarin.Forms.ContentPage {
-	private sealed partial class vl {
+	private sealed partial class ClientDataTemplate {
 		internal object LoadDataTemplate () {
 			var colorBox = new global::Xamarin.Forms.BoxView ();
 			var nombreClienteLabel = new global::Xamarin.Forms.Label ();

@@ -13,7 +13,7 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class NewServicesDetailPageProveedor : global::Xamarin.Forms.ContentPage
     {
-        private sealed partial class xe
+        private sealed partial class StoppageRowTemplate
         {
             internal object LoadDataTemplate()
             {

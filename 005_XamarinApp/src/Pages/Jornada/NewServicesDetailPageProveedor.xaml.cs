@@ -85,7 +85,7 @@ namespace XamarinApp.Pages.Jornada
         {
             this.service = service;
             InitializeComponent();
-            stoppagesListView.ItemTemplate = new DataTemplate(new xe().LoadDataTemplate);
+            stoppagesListView.ItemTemplate = new DataTemplate(new StoppageRowTemplate().LoadDataTemplate);
 
         }
 

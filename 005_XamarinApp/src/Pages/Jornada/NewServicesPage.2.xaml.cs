@@ -98,7 +98,7 @@ namespace XamarinApp.Pages.Jornada
                 BackgroundColor = new Color(0.9215686321258545, 0.886274516582489, 0.8823529481887817, 1)
             };
             servicesListView.Tap += servicesListView_Tap;
-            servicesListView.ItemTemplate = new DataTemplate(new xq().LoadDataTemplate);
+            servicesListView.ItemTemplate = new DataTemplate(new ServiceRowTemplate().LoadDataTemplate);
             rootLayout.Children.Add(servicesListView);
 
             // Pie con información

@@ -15,7 +15,7 @@ namespace XamarinApp.Pages.Jornada
 {
     public partial class NewServicesPage : ContentPage
     {
-        private sealed partial class xq
+        private sealed partial class ServiceRowTemplate
         {
             /// <summary>
             /// Each call builds a fresh, independent tree and returns its root as object, so no two

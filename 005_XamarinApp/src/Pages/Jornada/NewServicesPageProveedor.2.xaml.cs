@@ -90,7 +90,7 @@ namespace XamarinApp.Pages.Jornada
                 BackgroundColor = pageBackground
             };
             servicesListView.Tap += servicesListView_Tap;
-            servicesListView.ItemTemplate = new DataTemplate(new xx().LoadDataTemplate);
+            servicesListView.ItemTemplate = new DataTemplate(new ServiceRowTemplate().LoadDataTemplate);
             root.Children.Add(servicesListView);
 
             var footer = new StackLayout

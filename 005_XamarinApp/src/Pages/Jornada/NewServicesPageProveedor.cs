@@ -16,7 +16,7 @@ namespace XamarinApp.Pages.Jornada {
 	
 	public partial class NewServicesPageProveedor : global::Xamarin.Forms.ContentPage {
 
-		private sealed partial class xx {
+		private sealed partial class ServiceRowTemplate {
 
 			/// <summary>
 			/// Each call creates a new tree, and no element is shared between calls, so every row
