@@ -114,8 +114,8 @@ namespace XamarinApp.Pages
                 if (services.Count > 0)
                 {
 
-                    bool b1 = await AppService.isWorkDayStarted(AppService.GetConductor().IDconductor);
-                    if (b1)
+                    bool workDayStarted = await AppService.isWorkDayStarted(AppService.GetConductor().IDconductor);
+                    if (workDayStarted)
                     {
                         StartWorkingDayButton.IsVisible = false;
                         EndWorkingDayButton.IsVisible = true;
@@ -198,8 +198,8 @@ namespace XamarinApp.Pages
                 }
 
                 // A day that is both started and finished leaves neither workday button visible.
-                bool b2 = await AppService.isWorkDayFinished();
-                if (b2 && (await AppService.isWorkDayStarted(AppService.GetConductor().IDconductor)))
+                bool workDayFinished = await AppService.isWorkDayFinished();
+                if (workDayFinished && (await AppService.isWorkDayStarted(AppService.GetConductor().IDconductor)))
                 {
                     EndWorkingDayButton.IsVisible = false;
                     StartWorkingDayButton.IsVisible = false;
