@@ -1,5 +1,5 @@
 // Stand-in for the DevExpress Android editor binding types (generated from the maker's Java
-// library, not in this project) that 001's files call; built into 001's assembly. No Java behind them.
+// library, not in this project) that DevExpress.Xamarin.Android.Editors's files call; built into DevExpress.Xamarin.Android.Editors's assembly. No Java behind them.
 using System;
 using Android.Runtime;
 using Java.Interop;

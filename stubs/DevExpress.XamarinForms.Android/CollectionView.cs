@@ -1,6 +1,6 @@
 // Stand-in for the DevExpress CollectionView's Android side (not in this project): the native list
-// that shows DXCollectionView's items through 002's adapter and hands taps back, its wrapper and
-// its renderer on 004's DXViewRenderer. Built into 003's assembly.
+// that shows DXCollectionView's items through DevExpress.XamarinForms.CollectionView's adapter and hands taps back, its wrapper and
+// its renderer on DevExpress.XamarinForms.Core.Android's DXViewRenderer. Built into DevExpress.XamarinForms.CollectionView.Android's assembly.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Stand-in for the DevExpress wrapper base (not in this project) that 004's DXViewRenderer drives:
-// it keeps a Forms element and its native view in step. Built into 004's assembly.
+// Stand-in for the DevExpress wrapper base (not in this project) that DevExpress.XamarinForms.Core.Android's DXViewRenderer drives:
+// it keeps a Forms element and its native view in step. Built into DevExpress.XamarinForms.Core.Android's assembly.
 using Android.Content;
 using DevExpress.XamarinForms.Core.Themes;
 using Xamarin.Forms;

@@ -73,7 +73,7 @@ namespace DevExpress.XamarinForms.CollectionView
     public class ItemEventArgs : EventArgs { public object Item { get; set; } }
     public class ItemAllowEventArgs : ItemEventArgs { public bool Allow { get; set; } = true; }
 
-    /// <summary>Hands its items, taps and moves to the native list (002's IListViewDataAdapter).</summary>
+    /// <summary>Hands its items, taps and moves to the native list (DevExpress.XamarinForms.CollectionView's IListViewDataAdapter).</summary>
     public class DXCollectionView : View, Internal.IListViewDataAdapter
     {
         public static readonly BindableProperty ItemsSourceProperty =

@@ -1,5 +1,5 @@
-// Stand-in for the Android.* view, context, graphics and thread types (Mono.Android) that 001,
-// 003, 004 and 006 call. No device: views only keep their measured size.
+// Stand-in for the Android.* view, context, graphics and thread types (Mono.Android) that DevExpress.Xamarin.Android.Editors,
+// DevExpress.XamarinForms.CollectionView.Android, DevExpress.XamarinForms.Core.Android and xamarinbrabevik.droid call. No device: views only keep their measured size.
 using System;
 using System.Threading;
 

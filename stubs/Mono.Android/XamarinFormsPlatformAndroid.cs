@@ -1,5 +1,5 @@
 // Stand-in for Xamarin.Forms.Platform.Android (its Android build needs Mono.Android): the renderer
-// base and image handlers that 004 calls.
+// base and image handlers that DevExpress.XamarinForms.Core.Android calls.
 using System.ComponentModel;
 using System.IO;
 using System.Threading;
