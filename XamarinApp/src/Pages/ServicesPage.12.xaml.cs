@@ -786,20 +786,20 @@ namespace XamarinApp.Pages
                 RelationshipStatus auxStatus = this.serviceRelationship.Status;
                 this.serviceRelationship = await this.apiService.GetServiceRelationship(this.serviceRelationship.Id);
                 this.serviceRelationship.CurrentStatus = auxStatus;
-                bool cionfirm = false;
+                bool confirm = false;
                 do
                 {
                     if (this.serviceRelationship.CurrentStatus == RelationshipStatus.Started)
                     {
-                        cionfirm = true;
+                        confirm = true;
                     }
                     else
                     {
                         await Task.Delay(100);
                         this.serviceRelationship = await this.apiService.GetServiceRelationship(this.serviceRelationship.Id);
-                        cionfirm = true;
+                        confirm = true;
                     }
-                } while (cionfirm == false);
+                } while (confirm == false);
                 if (this.serviceRelationship.CurrentStatus == RelationshipStatus.Started)
                 {
                     swipeFinalizar.IsEnabled = false;
