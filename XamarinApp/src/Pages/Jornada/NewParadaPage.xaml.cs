@@ -486,14 +486,13 @@ namespace XamarinApp.Pages.Jornada
                 }
                 if (QuiereCerrar)
                 {
-                    // Each pending record is flagged, given the current position and time, then
-                    // registered, one after another. A location failure ends the whole process;
-                    // records handled in earlier passes stay registered.
+                    // Each pending record is given the current position, then flagged, given the
+                    // time and registered, one after another. A location failure ends the whole
+                    // process; records handled in earlier passes stay registered.
                     foreach (var registro in this.registros)
                     {
                         if (!registro.IsRegistrado)
                         {
-                            registro.IsRegistrado = true;
                             try
                             {
                                 var loc = await GeolocationService.GetCurrentLocation();
@@ -506,6 +505,7 @@ namespace XamarinApp.Pages.Jornada
                                 return;
                             }
 
+                            registro.IsRegistrado = true;
                             registro.FechaHora = DateTime.Now;
                             await AppService.registrarDesglose(registro);
                         }

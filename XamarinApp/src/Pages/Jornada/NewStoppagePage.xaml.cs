@@ -569,16 +569,13 @@ namespace XamarinApp.Pages.Jornada
 
                 if (quiereCerrar)
                 {
-                    // Each unregistered row is marked registered, stamped with the current
-                    // position and local time, and saved one at a time. Rows saved before a
-                    // location failure stay saved.
+                    // Each unregistered row is stamped with the current position, marked
+                    // registered, stamped with the local time, and saved one at a time. Rows saved
+                    // before a location failure stay saved.
                     foreach (var desglose in registros)
                     {
                         if (!desglose.IsRegistrado)
                         {
-                            //Confirmar los adultos
-                            desglose.IsRegistrado = true;
-
                             //Coordenadas
                             try
                             {
@@ -591,12 +588,14 @@ namespace XamarinApp.Pages.Jornada
                             catch (Exception)
                             {
                                 // On a location failure the method returns without closing the
-                                // stop or pushing changes. The row being handled is marked
-                                // registered in memory but has not been saved.
+                                // stop or pushing changes. The row being handled stays
+                                // unregistered.
                                 await DisplayAlert("Acción no disponible", "No puedes Finalizar la parada sin la localización habilitada", "Cerrar");
                                 return;
                             }
 
+                            //Confirmar los adultos
+                            desglose.IsRegistrado = true;
                             desglose.FechaHora = DateTime.Now;
 
                             await AppService.registrarDesglose(desglose);

@@ -453,8 +453,6 @@ namespace XamarinApp.Pages.Jornada
                     {
                         if (registro.IsRegistrado == false)
                         {
-                            registro.IsRegistrado = true;
-
                             Location location;
                             try
                             {
@@ -468,6 +466,7 @@ namespace XamarinApp.Pages.Jornada
                                 return;
                             }
 
+                            registro.IsRegistrado = true;
                             registro.FechaHora = DateTime.Now;
                             await AppService.registrarDesglose(registro);
                         }
