@@ -59,6 +59,9 @@ namespace Host
             if (gps?.Length == 2)
                 SetPosition(double.Parse(gps[0], CultureInfo.InvariantCulture), double.Parse(gps[1], CultureInfo.InvariantCulture));
             Directory.CreateDirectory(FileService.Folder);
+            // The app's cache folder (its temp path), which its "Borrar caché" empties, as on a device.
+            Environment.SetEnvironmentVariable("TMPDIR", Path.Combine(FileService.Folder, "cache") + "/");
+            Directory.CreateDirectory(Path.GetTempPath());
             App.DbRoute = Path.Combine(FileService.Folder, "local.sqlite");
             var app = new App();
             Application.Current = app;

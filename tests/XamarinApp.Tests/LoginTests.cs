@@ -52,7 +52,17 @@ namespace XamarinApp.Tests
             await Start.Until(() => Host.Program.Alerts.Contains("Error: Las credenciales son incorrectas"));
             Assert.IsType<NewLoginPage>(Start.App.MainPage);
         }
-    
+
+        [Fact]
+        public async Task ClearingTheCacheLeavesTheLocalDatabaseEmptyAndReady()
+        {
+            await Start.LoggedIn("001101");
+            Assert.NotEmpty(await AppService.GetAllServices());
+            Start.Tap(LoginPage("", ""), "BorrarCacheTap");
+            await Start.Until(() => Host.Program.Alerts.Contains("Hecho: Caché borrada con éxito"));
+            Assert.Empty(await AppService.GetAllServices());
+        }
+
         [Fact]
         public async Task OfflineLoginOpensTheStartedDayFromTheLocalDatabase()
         {

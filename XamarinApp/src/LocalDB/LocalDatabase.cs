@@ -90,7 +90,7 @@ namespace XamarinApp.LocalDB
         /// Wipes all stored data by dropping each table, then recreates the schema empty. If no
         /// instance has opened the connection yet, it returns at once and changes nothing.
         /// </summary>
-        public static async void DeleteAll()
+        public static async Task DeleteAll()
         {
             if (Database == null)
                 return;

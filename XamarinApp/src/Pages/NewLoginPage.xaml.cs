@@ -146,7 +146,7 @@ namespace XamarinApp.Pages {
             }
             LocalDatabase db;
 
-            LocalDatabase.DeleteAll();
+            await LocalDatabase.DeleteAll();
 
             Application.Current.Properties.Clear();
 

@@ -301,7 +301,7 @@ namespace XamarinApp.ViewModels
                 System.IO.Directory.CreateDirectory(folderCache);
             }
 
-            LocalDB.LocalDatabase.DeleteAll();
+            await LocalDB.LocalDatabase.DeleteAll();
 
             LocalDB.LocalDatabase connection = await LocalDB.LocalDatabase.Instance;
 
