@@ -41,6 +41,8 @@ namespace XamarinApp.Tests
             var hmd = ((NavigationPage)main.Detail).RootPage;
             await Start.Until(() => Start.Field<Label>(hmd, "labelMaletas").Text == "3");
             Assert.Equal("09:00", Start.Field<Label>(hmd, "labelHorasTrabajadas").Text.PadLeft(5, '0'));
+            Assert.True(Start.Field<StackLayout>(hmd, "layoutConDescanso").IsVisible);
+            Assert.Equal("07:00 12:00 13:00 17:00", string.Join(" ", new[] { "labelInicioJornadaDesc", "labelInicioDescanso", "labelFinDescanso", "labelFinJornadaDesc" }.Select(l => Start.Field<Label>(hmd, l).Text)));
 
             Start.Tap(hmd, "HojaControl_Clicked");
             await Start.Opened<PdfPage>(hmd);

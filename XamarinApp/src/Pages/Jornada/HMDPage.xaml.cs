@@ -338,6 +338,11 @@ namespace XamarinApp.Pages.Jornada
                 labelEquipajeEspecial.Text = "0";
                 labelKms.Text = "0";
             }
+            // A day with a break shows its two spans, any other day its single span.
+            layoutConDescanso.IsVisible = labelInicioDescanso.Text != "--:--";
+            layoutSinDescanso.IsVisible = !layoutConDescanso.IsVisible;
+            labelInicioJornadaDesc.Text = labelInicioJornada.Text;
+            labelFinJornadaDesc.Text = labelFinJornada.Text;
         }
 
         private string Dato(string clave, string vacio)
