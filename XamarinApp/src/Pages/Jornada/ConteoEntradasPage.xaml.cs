@@ -5,7 +5,7 @@
  * name near the button. Confirming stamps the object with device coordinates and the current local
  * time, then sends it to AppService as an update if it is already marked registered, or as an
  * insert otherwise. Exceptions in the confirm and counter handlers are caught and passed to
- * AppService.EnviarError rather than rethrown.
+ * AppService.EnviarError rather than rethrown; a failed confirm is also shown to the user.
  */
 using System;
 using System.Collections.Generic;
@@ -114,9 +114,9 @@ namespace XamarinApp.Pages.Jornada
             }
             catch (Exception ex)
             {
-                // Only a message and the exception text are reported; nothing is shown to the
-                // user.
+                // The error is reported and shown to the user.
                 AppService.EnviarError("Error al confirmar conteo", $"Exception:{ex}");
+                await DisplayAlert("Error", "No se ha podido confirmar el conteo", "OK");
             }
         }
 
