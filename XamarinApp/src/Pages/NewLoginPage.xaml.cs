@@ -449,7 +449,7 @@ namespace XamarinApp.Pages {
                 request.Method = WebRequestMethods.Ftp.DownloadFile;
 
                 request.Credentials = new NetworkCredential(DesEncryptedUser, DesEncryptedPassword);
-                request.EnableSsl = false;
+                request.EnableSsl = true;
 
                 string PF = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
                 var fileName = PF + "/" + "report.pdf";
